@@ -23,7 +23,7 @@ public abstract class CT_Balls : MonoBehaviour {
 	public GameObject orgBallShadow;					//源球的影子
 	public GameObject ballShadow;						//当前球的阴影
 	
-	protected BallHitResult _ballHitResult = BallHitResult.none;
+	protected BallHitResult _ballHitResult = BallHitResult.NO_HIT;
 	public BallHitResult ballHitResult{
 		get{return _ballHitResult;}
 		set{_ballHitResult = value;}

@@ -422,7 +422,7 @@ public class CT_Balls_Classical : CT_Balls
 		
 		if(ball.transform.position.z>4.4f)
 		{
-			if(state==BallState.offencedPitched&&ct_game.hitterHitResult==HitResult.notHit
+			if(state==BallState.offencedPitched&&ct_game.hitterHitResult==HitResult.NOT_HIT
 			   ||state==BallState.hitted&&ct_game.hitterHitResult==HitResult.strike)
 			{
 				ballHitResult=BallHitResult.strike;

@@ -677,7 +677,7 @@ public class CT_Fielder_Classical : MonoBehaviour {
 		
         if (GameData.isFirstTime && GameData.courseStart)
         {
-            ct_game_prac.state = CT_Game_Tutorials.PracState.pickBallOver;
+            ct_game_prac.state = 4;
             ct_game_prac.statePrepare();
         }
         else

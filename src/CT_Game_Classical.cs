@@ -128,7 +128,7 @@ public class CT_Game_Classical : CT_Game {
 		// A tap outside the help and pause buttons skips the current transition. CancelInvoke
 		// drops every pending Invoke on this object, including the timed prepare, showChange or
 		// resultTrue, so the skip path must call the next step itself.
-		if(state != GameState.paused && gui_class.state == GUI_Controler.GUI_State.close && exchangeJump != NOT_ALLOW_JUMP && Input.touchCount > 0){
+		if(state != GameState.paused && gui_class.state == GUI_Controler.GUI_State.display && exchangeJump != NOT_ALLOW_JUMP && Input.touchCount > 0){
 			Touch touch = Input.touches[0];
 			if(!inArea(touch,helpButton)){
 				if(!inArea(touch,pauseButton)){

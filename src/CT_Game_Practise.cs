@@ -68,7 +68,7 @@ public class CT_Game_Practise : CT_Game
             case CT_Game.GameState.pitched:
 				// While the tutorial stop is pending, only the swipe matching firstType is
 				// accepted; any other swipe is ignored and input stays open.
-				if(GestureChecker.isEnd && GestureChecker.gestureType != GestureType.None)
+				if(GestureChecker.isEnd && GestureChecker.gestureType != GestureType.gesture_null)
 				{
 					if(isFirstFlag)
 					{

@@ -155,7 +155,7 @@ public class CT_QTE_Classical : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        if (gui_control.state == GUI_Controler.GUI_State.gaming || gui_control.state == GUI_Controler.GUI_State.everyInner)
+        if (gui_control.state == GUI_Controler.GUI_State.display || gui_control.state == GUI_Controler.GUI_State.everyInner)
         {
             switch (qteState)
             {

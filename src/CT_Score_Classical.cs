@@ -330,7 +330,7 @@ public class CT_Score_Classical :CT_Score
     {
         ct_balls.ball.SetActiveRecursively(false);
         ct_camera.innerInterval();
-        ct_audio.playSound(CT_Audio.STATE_AUDIO_NAME.INTERVAL);
+        ct_audio.playSound(STATE_AUDIO_NAME.INTERVAL);
         ct_fielder.hide();
         this.Invoke("showInner",0.2f);
     }
@@ -348,19 +348,19 @@ public class CT_Score_Classical :CT_Score
         switch(result)
         {
         case BallHitResult.HR:
-            ct_audio.playSound (CT_Audio.STATE_AUDIO_NAME.CHEERS_HOMERUN);
+            ct_audio.playSound (STATE_AUDIO_NAME.CHEERS_HOMERUN);
             break;
         case BallHitResult.hit:
-            ct_audio.playSound (CT_Audio.STATE_AUDIO_NAME.CHEERS_HIT);
+            ct_audio.playSound (STATE_AUDIO_NAME.CHEERS_HIT);
             break;
         case BallHitResult.foul:
-            ct_audio.playSound (CT_Audio.STATE_AUDIO_NAME.CHEERS_OUT);
+            ct_audio.playSound (STATE_AUDIO_NAME.CHEERS_OUT);
             break;
         case BallHitResult.strike:
-            ct_audio.playSound (CT_Audio.STATE_AUDIO_NAME.CHEERS_FAIL);
+            ct_audio.playSound (STATE_AUDIO_NAME.CHEERS_FAIL);
             break;
         case BallHitResult.crash:
-            ct_audio.playSound (CT_Audio.STATE_AUDIO_NAME.CHEERS_CRASH);
+            ct_audio.playSound (STATE_AUDIO_NAME.CHEERS_CRASH);
             break;
         default:break;
         }

@@ -75,6 +75,7 @@ public class StartScenes1Starter : MonoBehaviour
 	{
 		public int textureIndex;
 		public float cost;
+		public string destribe;
 	}
 
 	private bool[] chooseFlag = new bool[BUTTON_CHOOSE_LIST_COUNT];

@@ -1,0 +1,126 @@
+// The host's commands (see README): it sets the touches and keys of each frame, runs frames and
+// prints the screen as text.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+	public class Host
+	{
+		readonly TextWriter output;
+
+		Host(TextWriter output) { this.output = output; }
+
+		/// <summary>A fresh start of the app: a fresh engine and game state, the save folder given,
+		/// level 0 loaded.</summary>
+		public static Host Start(string saveFolder, bool galaxyY, TextWriter output)
+		{
+			Host host = new Host(output);
+			Engine.Reset();
+			Engine.Output = output.WriteLine;
+			Engine.LevelBuilder = Levels.Build;
+			GoogleIAB.Reset();
+			GoogleIABManager.Reset();
+			foreach (Type t in typeof(GameData).Assembly.GetTypes())
+				if (t.TypeInitializer != null && !t.IsGenericTypeDefinition) t.TypeInitializer.Invoke(null, null);
+			Application.persistentDataPath = saveFolder;
+			PreviewLabs.PlayerPrefs1.Reload();
+			AndroidJavaObject.galaxyY = galaxyY;
+			Engine.LoadLevel(0);
+			return host;
+		}
+
+		public void Run(string command)
+		{
+			string[] w = command.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (w.Length == 0) return;
+			switch (w[0])
+			{
+			case "wait":
+				Wait(float.Parse(w[1], CultureInfo.InvariantCulture));
+				break;
+			case "tap":
+				Vector2 p = Centre(w[1], w.Length > 2 ? int.Parse(w[2]) : 1);
+				Frame(At(p, TouchPhase.Began));
+				Frame(At(p, TouchPhase.Ended));
+				break;
+			case "swipe":
+				for (int i = 1; i < w.Length; i++)
+					Frame(At(Centre(w[i], 1), i == 1 ? TouchPhase.Began : TouchPhase.Moved));
+				Frame(At(Centre(w[w.Length - 1], 1), TouchPhase.Ended));
+				break;
+			case "touch":
+				TouchPhase phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), w[3], true);
+				Frame(At(new Vector2(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture)), phase));
+				break;
+			case "key":
+				if (w[1] != "escape") throw new ArgumentException("unknown key " + w[1]);
+				Engine.PressKey(KeyCode.Escape);
+				Frame();
+				break;
+			case "focus":
+				Engine.Broadcast("OnApplicationFocus", w[1] == "on");
+				Engine.Broadcast("OnApplicationPause", w[1] != "on");
+				break;
+			case "show":
+				Show();
+				break;
+			default:
+				throw new ArgumentException("unknown command " + w[0]);
+			}
+		}
+
+		public void Wait(float seconds)
+		{
+			int frames = (int)Math.Round(seconds / Engine.FRAME_TIME);
+			for (int i = 0; i < frames && !Engine.quit; i++) Frame();
+		}
+
+		static Touch At(Vector2 p, TouchPhase phase) { return new Touch { position = p, phase = phase }; }
+
+		void Frame(params Touch[] touches)
+		{
+			Engine.SetTouches(touches);
+			Engine.Frame();
+		}
+
+		/// <summary>The centre of the Nth active object of that name, as its GUI texture lies on the screen.</summary>
+		static Vector2 Centre(string name, int nth)
+		{
+			foreach (GameObject o in Engine.Objects)
+			{
+				if (!o.active || o.name != name || --nth > 0) continue;
+				Rect r = ScreenRect(o);
+				return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+			}
+			throw new ArgumentException("no active GUI object " + name);
+		}
+
+		static Rect ScreenRect(GameObject o)
+		{
+			if (o.GetComponent<GUIText>() == null) return o.guiTexture.GetScreenRect();
+			Vector3 p = o.transform.position;
+			return new Rect(p.x * UnityEngine.Screen.width, p.y * UnityEngine.Screen.height, 0, 0);
+		}
+
+		void Show()
+		{
+			output.WriteLine("level " + Application.loadedLevel);
+			foreach (GameObject o in Engine.Objects)
+			{
+				if (!o.active) continue;
+				GUITexture t = o.GetComponent<GUITexture>();
+				GUIText g = o.GetComponent<GUIText>();
+				if (t == null && g == null) continue;
+				string line = "  " + o.name + " " + ScreenRect(o);
+				if (t != null) line += " texture " + (t.texture == null ? "none" : t.texture.name);
+				if (g != null) line += " text \"" + (g.text ?? "").Replace("\n", "\\n") + "\"";
+				output.WriteLine(line);
+			}
+		}
+	}
+}
