@@ -32,6 +32,9 @@ namespace Host
 				Fill();
 				Parent("Starter.lockSignAll", "Starter.lockSignTitle", "Starter.lockSignSign");
 				Inactive("Starter.background", "Starter.gray", "Starter.lockSignAll", "Starter.lockSignTitle", "Starter.lockSignSign");
+				// The buttons fly in when the splash is gone.
+				Inactive("Starter.bannerButtons[0]", "Starter.bannerButtons[1]", "Starter.bannerButtons[2]", "Starter.bannerButtons[3]");
+				Inactive("Starter.iconButtons[0]", "Starter.iconButtons[1]", "Starter.iconButtons[2]");
 				break;
 			default:
 				Engine.Print("level " + level + " is not there");

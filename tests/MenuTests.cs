@@ -13,12 +13,17 @@ public class MenuTests : Play
 	public void StartHoldsTheSplashThenFliesTheButtonsIn()
 	{
 		Assert.Contains("sound CT_Audio.background", lines);
-		Run("wait 3", "tap Starter.bannerButtons[0]", "wait 2.7");
+		Rect quickPlay = Find("Starter.bannerButtons[0]").guiTexture.GetScreenRect();
+		string touch = "touch " + (quickPlay.x + 2) + " " + (quickPlay.y + 2);
+		Run("wait 3", touch + " began", touch + " ended", "wait 2.7");
 		Assert.Equal(0, Application.loadedLevel);
-		Assert.False(Printed("activity internalHideFakeLoading"));
+		Assert.False(Find("Starter.bannerButtons[0]").active);
+		Assert.DoesNotContain("activity internalHideFakeLoading", lines);
 		Run("wait 0.4");
-		Assert.True(Printed("activity internalHideFakeLoading"));
-		Run("wait 0.6", "tap Starter.bannerButtons[0]", "wait 0.1");
+		Assert.Contains("activity internalHideFakeLoading", lines);
+		Run("wait 0.6");
+		Assert.True(Find("Starter.iconButtons[2]").active);
+		Run("tap Starter.bannerButtons[0]", "wait 0.1");
 		Assert.Equal(3, Application.loadedLevel);
 	}
 
