@@ -30,6 +30,7 @@ namespace Host
 				Helper("Starter.lockSignTitle", typeof(FontSelect_LockSign));
 				Helper("Starter.lockSignSign", typeof(FontSelect_LockSign));
 				Fill();
+				Textured("Starter.bannerButtons", "Starter.iconButtons", "Starter.background", "Starter.gray");
 				Parent("Starter.lockSignAll", "Starter.lockSignTitle", "Starter.lockSignSign");
 				Inactive("Starter.background", "Starter.gray", "Starter.lockSignAll", "Starter.lockSignTitle", "Starter.lockSignSign");
 				// The buttons fly in when the splash is gone.
@@ -56,6 +57,14 @@ namespace Host
 		static void Parent(string parent, params string[] children)
 		{
 			foreach (string c in children) placeholders[c].transform.parent = placeholders[parent].transform;
+		}
+
+		/// <summary>The placeholders whose names start so are GUI textures on the screen.</summary>
+		static void Textured(params string[] prefixes)
+		{
+			foreach (KeyValuePair<string, GameObject> p in placeholders)
+				foreach (string prefix in prefixes)
+					if (p.Key.StartsWith(prefix) && p.Value.GetComponent<GUITexture>() == null) p.Value.AddComponent<GUITexture>();
 		}
 
 		static void Inactive(params string[] names)
