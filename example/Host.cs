@@ -25,13 +25,38 @@ namespace Host
 			Engine.LevelBuilder = Levels.Build;
 			GoogleIAB.Reset();
 			GoogleIABManager.Reset();
-			foreach (Type t in typeof(GameData).Assembly.GetTypes())
-				if (t.TypeInitializer != null && !t.IsGenericTypeDefinition) t.TypeInitializer.Invoke(null, null);
+			RestoreStatics();
 			Application.persistentDataPath = saveFolder;
 			PreviewLabs.PlayerPrefs1.Reload();
 			AndroidJavaObject.galaxyY = galaxyY;
 			Engine.LoadLevel(0);
 			return host;
+		}
+
+		static Dictionary<FieldInfo, object> firstStatics;
+
+		/// <summary>Puts the game's static fields back as a new process has them.</summary>
+		static void RestoreStatics()
+		{
+			if (firstStatics == null)
+			{
+				firstStatics = new Dictionary<FieldInfo, object>();
+				foreach (Type t in typeof(GameData).Assembly.GetTypes())
+				{
+					if (t.IsGenericTypeDefinition) continue;
+					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!f.IsLiteral && !f.IsInitOnly) firstStatics[f] = Copy(f.GetValue(null));
+				}
+			}
+			foreach (KeyValuePair<FieldInfo, object> p in firstStatics) p.Key.SetValue(null, Copy(p.Value));
+		}
+
+		static object Copy(object value)
+		{
+			if (value is Array) return ((Array)value).Clone();
+			if (value == null || value is string || value.GetType().IsValueType) return value;
+			return Activator.CreateInstance(value.GetType());
 		}
 
 		public void Run(string command)
@@ -49,9 +74,17 @@ namespace Host
 				Frame(At(p, TouchPhase.Ended));
 				break;
 			case "swipe":
+				// A number after a name picks the Nth object of that name.
+				List<Vector2> points = new List<Vector2>();
 				for (int i = 1; i < w.Length; i++)
-					Frame(At(Centre(w[i], 1), i == 1 ? TouchPhase.Began : TouchPhase.Moved));
-				Frame(At(Centre(w[w.Length - 1], 1), TouchPhase.Ended));
+				{
+					int nth = 1;
+					bool numbered = i + 1 < w.Length && int.TryParse(w[i + 1], out nth);
+					points.Add(Centre(w[i], numbered ? nth : 1));
+					if (numbered) i++;
+				}
+				for (int i = 0; i < points.Count; i++) Frame(At(points[i], i == 0 ? TouchPhase.Began : TouchPhase.Moved));
+				Frame(At(points[points.Count - 1], TouchPhase.Ended));
 				break;
 			case "touch":
 				TouchPhase phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), w[3], true);
@@ -102,9 +135,9 @@ namespace Host
 
 		static Rect ScreenRect(GameObject o)
 		{
-			if (o.GetComponent<GUIText>() == null) return o.guiTexture.GetScreenRect();
+			if (o.GetComponent<GUIText>() == null) return Levels.OnScreen(o, o.guiTexture.GetScreenRect());
 			Vector3 p = o.transform.position;
-			return new Rect(p.x * UnityEngine.Screen.width, p.y * UnityEngine.Screen.height, 0, 0);
+			return Levels.OnScreen(o, new Rect(p.x * UnityEngine.Screen.width, p.y * UnityEngine.Screen.height, 0, 0));
 		}
 
 		void Show()

@@ -14,14 +14,20 @@ namespace Host
 		const float CELL_W = 16, CELL_H = 10;
 		static List<MonoBehaviour> scripts;
 		static Dictionary<string, GameObject> placeholders;
+		static Dictionary<string, string> aliases;
 		static Dictionary<string, int> sizes;
 		static int cell;
+		/// <summary>Cameras whose GUI is drawn in a part of the screen: screen x = offset * width
+		/// + scale * the x that GUITexture.GetScreenRect gives.</summary>
+		public static Dictionary<GameObject, Vector2> viewports = new Dictionary<GameObject, Vector2>();
 
 		public static void Build(int level)
 		{
 			scripts = new List<MonoBehaviour>();
 			placeholders = new Dictionary<string, GameObject>();
+			aliases = new Dictionary<string, string>();
 			sizes = new Dictionary<string, int>();
+			viewports.Clear();
 			cell = 0;
 			switch (level)
 			{
@@ -30,17 +36,58 @@ namespace Host
 				Helper("Starter.lockSignTitle", typeof(FontSelect_LockSign));
 				Helper("Starter.lockSignSign", typeof(FontSelect_LockSign));
 				Fill();
-				Textured("Starter.bannerButtons", "Starter.iconButtons", "Starter.background", "Starter.gray");
+				Textured(new[] { "Starter.bannerButtons", "Starter.iconButtons", "Starter.background", "Starter.gray" });
 				Parent("Starter.lockSignAll", "Starter.lockSignTitle", "Starter.lockSignSign");
-				Inactive("Starter.background", "Starter.gray", "Starter.lockSignAll", "Starter.lockSignTitle", "Starter.lockSignSign");
 				// The buttons fly in when the splash is gone.
-				Inactive("Starter.bannerButtons[0]", "Starter.bannerButtons[1]", "Starter.bannerButtons[2]", "Starter.bannerButtons[3]");
-				Inactive("Starter.iconButtons[0]", "Starter.iconButtons[1]", "Starter.iconButtons[2]");
+				Inactive("Starter.background", "Starter.gray", "Starter.lockSignAll", "Starter.bannerButtons", "Starter.iconButtons");
+				break;
+			case 1:
+			case 5:
+				Lobby();
 				break;
 			default:
 				Engine.Print("level " + level + " is not there");
 				break;
 			}
+		}
+
+		/// <summary>The career lobby (level 1) and the help screens (level 5): one scene, which
+		/// StartScenes1Starter opens on the lobby or the help as GameData.isHelp says.</summary>
+		static void Lobby()
+		{
+			const string S = "StartScenes1Starter.";
+			Scripts(typeof(StartScenes1Starter), typeof(CT_Audio), typeof(UICoin));
+			// The help swipe areas come first, so that they lie on the screen through the help camera.
+			for (int i = 0; i < 15; i++) Placeholder(S + "helpBackGround[" + i + "]");
+			sizes[S + "helpBackGround"] = 15;
+			Same("UICoin.confirmButton", S + "shopConfirmButton");
+			Same("UICoin.waitHintObject", S + "shopAllConfirm");
+			Same("UICoin.coinText", S + "coinNum");
+			Fill();
+			Prefab(S + "list_pre", S + "cost_pre");
+			Textured(new[] { S, "UICoin.confirmButton" }, S + "recTime", S + "recSocre", S + "recHrNum", S + "allCoin", S + "allHr",
+				S + "allWin", S + "fansLevel", S + "minFans", S + "maxFans", S + "destribeObj", S + "signGui", S + "shopDestribe",
+				S + "coinNumUpgradeLevel", S + "cost_pre", S + "coinNum", S + "costSum", S + "signArr", S + "list", S + "helpCamera", S + "main");
+			viewports[placeholders[S + "list"]] = new Vector2(0.08f, 0.8f);
+			viewports[placeholders[S + "helpCamera"]] = new Vector2(0.1375f, 1.25f);
+			Parent(S + "fansAllBackground", S + "singleFansBackGround", S + "fansSign", S + "recTime", S + "recSocre", S + "recHrNum",
+				S + "allCoin", S + "allHr", S + "allWin", S + "fansLevel", S + "minFans", S + "maxFans", S + "progress", S + "gay", S + "youFansCount");
+			Parent(S + "ground1", S + "singleChooseBackround", S + "teamTitle", S + "bannerUpgradeButtons", S + "yellowPoints",
+				S + "destribeObj", S + "coinNumUpgradeLevel", S + "coinSign");
+			Parent(S + "all_confirm", S + "signGui", S + "confirmButton");
+			Parent(S + "list", S + "chooseFather", S + "costFather");
+			Parent(S + "ground2", S + "singleListBackGround", S + "listSign", S + "list", S + "buttonChooseList", S + "shopDestribe", S + "costSum");
+			Parent(S + "shop", S + "buyChoose", S + "buyChoosePic", "UICoin.costNumText");
+			Parent("UICoin.confirmButtonBackGround", S + "shopConfirmButton");
+			Parent(S + "shopAllConfirm", "UICoin.waitHintDescribe", "UICoin.confirmButtonBackGround");
+			Parent(S + "helpCamera", S + "helpBackGround");
+			Parent(S + "help", S + "hitType_tab", S + "pitchType_tab", S + "tipsType_tab", S + "singleHelpBackGround", S + "redSign", S + "signArr",
+				S + "helpCamera", S + "helpFacher", S + "helpList");
+			placeholders[S + "costSum"].guiText.text = "0";
+			Inactive(S + "fansAllBackground", S + "ground1", S + "ground2", S + "all_confirm", S + "grayBackGround", S + "shop",
+				S + "shopAllConfirm", S + "help", S + "loadingGround", S + "obj_transform");
+			// Objects that nothing shows.
+			Inactive(S + "tab", S + "listTab", S + "selectTitle", S + "lockBallGrayBackground", S + "bounsBall");
 		}
 
 		static void Scripts(params Type[] types)
@@ -54,26 +101,55 @@ namespace Host
 			scripts.Add((MonoBehaviour)Placeholder(placeholder).AddComponent(type));
 		}
 
-		static void Parent(string parent, params string[] children)
-		{
-			foreach (string c in children) placeholders[c].transform.parent = placeholders[parent].transform;
-		}
+		/// <summary>Two fields that the scene pointed at one object.</summary>
+		static void Same(string alias, string name) { aliases[alias] = name; }
 
-		/// <summary>The placeholders whose names start so are GUI textures on the screen.</summary>
-		static void Textured(params string[] prefixes)
+		/// <summary>The placeholders named so, or so with an index, as in an array field.</summary>
+		static IEnumerable<GameObject> Named(string name)
 		{
 			foreach (KeyValuePair<string, GameObject> p in placeholders)
-				foreach (string prefix in prefixes)
-					if (p.Key.StartsWith(prefix) && p.Value.GetComponent<GUITexture>() == null) p.Value.AddComponent<GUITexture>();
+				if (p.Key == name || p.Key.StartsWith(name + "[")) yield return p.Value;
+		}
+
+		static void Parent(string parent, params string[] children)
+		{
+			foreach (string c in children)
+				foreach (GameObject o in Named(c)) o.transform.parent = placeholders[parent].transform;
 		}
 
 		static void Inactive(params string[] names)
 		{
-			foreach (string n in names) placeholders[n].active = false;
+			foreach (string n in names)
+				foreach (GameObject o in Named(n)) o.SetActiveRecursively(false);
+		}
+
+		/// <summary>Objects that the scripts only copy: assets outside the scene.</summary>
+		static void Prefab(params string[] names)
+		{
+			foreach (string n in names) Engine.Prefab(placeholders[n]);
+		}
+
+		/// <summary>The placeholders whose names start so, but for those named in except, are GUI
+		/// textures on the screen.</summary>
+		static void Textured(string[] prefixes, params string[] except)
+		{
+			List<GameObject> texts = new List<GameObject>();
+			foreach (string e in except) texts.AddRange(Named(e));
+			foreach (KeyValuePair<string, GameObject> p in placeholders)
+				if (Array.Exists(prefixes, p.Key.StartsWith) && !texts.Contains(p.Value)) Gui(p.Value);
+		}
+
+		static GUITexture Gui(GameObject o)
+		{
+			GUITexture t = o.GetComponent<GUITexture>() ?? o.AddComponent<GUITexture>();
+			t.pixelInset = new Rect(-CELL_W / 2, -CELL_H / 2, CELL_W, CELL_H);
+			return t;
 		}
 
 		static GameObject Placeholder(string name)
 		{
+			string target;
+			if (aliases.TryGetValue(name, out target)) name = target;
 			GameObject o;
 			if (placeholders.TryGetValue(name, out o)) return o;
 			o = new GameObject(name);
@@ -81,7 +157,7 @@ namespace Host
 			int x = cell % columns, y = cell / columns;
 			cell++;
 			o.transform.position = new Vector3((x + 0.5f) * CELL_W / 480, 1 - (y + 0.5f) * CELL_H / 320, 0);
-			o.transform.localScale = new Vector3(CELL_W / 480, CELL_H / 320, 1);
+			o.transform.localScale = Vector3.zero;
 			placeholders[name] = o;
 			return o;
 		}
@@ -123,6 +199,7 @@ namespace Host
 			if (typeof(MonoBehaviour).IsAssignableFrom(t)) return scripts.Find(t.IsInstanceOfType);
 			if (t == typeof(GameObject)) return Placeholder(name);
 			if (t == typeof(Transform)) return Placeholder(name).transform;
+			if (t == typeof(GUITexture)) return Gui(Placeholder(name));
 			if (typeof(Component).IsAssignableFrom(t))
 			{
 				GameObject o = Placeholder(name);
@@ -131,6 +208,18 @@ namespace Host
 			UnityEngine.Object asset = (UnityEngine.Object)Activator.CreateInstance(t);
 			asset.name = name;
 			return asset;
+		}
+
+		/// <summary>Where an object's GUI rect lies on the screen, through its camera's part of it.</summary>
+		public static Rect OnScreen(GameObject o, Rect r)
+		{
+			for (Transform t = o.transform; t != null; t = t.parent)
+			{
+				Vector2 v;
+				if (viewports.TryGetValue(t.gameObject, out v))
+					return new Rect(v.x * Screen.width + v.y * r.x, r.y, v.y * r.width, r.height);
+			}
+			return r;
 		}
 	}
 }

@@ -5,8 +5,6 @@ using Xunit;
 
 public class MenuTests : Play
 {
-	static GameObject Find(string name) { return Engine.Objects.First(o => o.name == name); }
-
 	void Menu() { Run("wait 7"); }
 
 	[Fact]

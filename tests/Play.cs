@@ -27,7 +27,13 @@ public class Play : IDisposable
 		foreach (string c in commands) host.Run(c);
 	}
 
-	public bool Printed(string line) { return lines.Contains(line); }
+	public static UnityEngine.GameObject Find(string name)
+	{
+		foreach (UnityEngine.GameObject o in UnityEngine.Engine.Objects) if (o.name == name) return o;
+		return null;
+	}
+
+	public static string Text(string name) { return Find(name).guiText.text; }
 
 	public void Dispose()
 	{

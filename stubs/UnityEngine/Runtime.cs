@@ -115,6 +115,13 @@ namespace UnityEngine
 			Print("level " + level);
 		}
 
+		/// <summary>For levels: makes an object an asset outside the scene, which scripts copy.</summary>
+		public static void Prefab(GameObject o)
+		{
+			objects.Remove(o);
+			foreach (Component c in o.components) if (c is MonoBehaviour) scripts.Remove((MonoBehaviour)c);
+		}
+
 		public static Type FindType(string name)
 		{
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
