@@ -45,6 +45,9 @@ namespace Host
 			case 5:
 				Lobby();
 				break;
+			case 2:
+				Match();
+				break;
 			default:
 				Engine.Print("level " + level + " is not there");
 				break;
@@ -88,6 +91,113 @@ namespace Host
 				S + "shopAllConfirm", S + "help", S + "loadingGround", S + "obj_transform");
 			// Objects that nothing shows.
 			Inactive(S + "tab", S + "listTab", S + "selectTitle", S + "lockBallGrayBackground", S + "bounsBall");
+		}
+
+		/// <summary>The match (level 2): the stadium with its scripts, the ball, the fielders and
+		/// the ground and fence that the ball and the fielders meet.</summary>
+		static void Match()
+		{
+			Scripts(typeof(CT_Game_Classical), typeof(CT_Balls_Classical), typeof(CT_Camera_Classical), typeof(CT_Fielder_Classical),
+				typeof(CT_Hitter_Classical), typeof(CT_Time_Classical), typeof(CT_QTE_Classical), typeof(CT_BallTypeCreate_Classical),
+				typeof(CT_Random_Classical), typeof(CT_Score_Classical), typeof(CT_Result_Classical), typeof(CT_Player), typeof(CT_Cloth),
+				typeof(CT_Audio), typeof(GUI_Classical), typeof(GUI_Score_Classical), typeof(GUI_Result_Classical), typeof(GUI_Help),
+				typeof(GestureChecker), typeof(FingerPath), typeof(fps));
+			Stadium(typeof(BallHitGround), typeof(BallHitTrigger), typeof(BallHitCrash), typeof(ColliderWall));
+			Helper("GUI_Classical.blackBackground", typeof(BlackBackgroundControler));
+			Same("CT_Balls_Classical.gray", "CT_Game_Classical.gray");
+			Same("GUI_Classical.BT_pause", "CT_Game_Classical.pauseButton");
+			Same("GUI_Classical.helpButton", "CT_Game_Classical.helpButton");
+			Same("CT_Score_Classical.temporaryAddScore", "CT_Hitter_Classical.temporaryAddScore");
+			Same("GUI_Result_Classical.hidePauseObj", "CT_Game_Classical.pauseButton");
+			Same("GUI_Result_Classical.helpObj", "CT_Game_Classical.helpButton");
+			for (int i = 0; i < 15; i++) Placeholder("GUI_Help.helpBackGround[" + i + "]");
+			sizes["GUI_Help.helpBackGround"] = 15;
+			for (int i = 0; i < 12; i++)
+			{
+				Helper("GUI_Help.helpList[" + i + "]", typeof(Help_setEnable));
+				foreach (string clip in new[] { "appear", "appear1", "end", "end1" })
+					placeholders["GUI_Help.helpList[" + i + "]"].animation.SetEndEvent(clip, "setEnable");
+			}
+			for (int i = 0; i < 3; i++)
+			{
+				Helper("CT_QTE_Classical.qteBallArray[" + i + "]", typeof(qte_behaviour));
+				Helper("CT_QTE_Classical.qteCircleArray[" + i + "]", typeof(qte_behaviour));
+				placeholders["CT_QTE_Classical.qteBallArray[" + i + "]"].animation.SetEndEvent("qte_correct_disappear", "disappear");
+				placeholders["CT_QTE_Classical.qteBallArray[" + i + "]"].animation.SetEndEvent("qte_error_disappear", "disappear");
+				placeholders["CT_QTE_Classical.qteCircleArray[" + i + "]"].animation.SetEndEvent("qte_circle_error_disappear", "disappear");
+			}
+			Fill();
+			Textured(new[] { "GUI_", "CT_QTE_Classical.", "GestureChecker.points", "GestureChecker.pointCircles", "CT_Game_Classical.gray",
+				"CT_Game_Classical.pauseButton", "CT_Game_Classical.helpButton", "CT_Balls_Classical.sign", "CT_Balls_Classical.ballTyeSign",
+				"CT_Balls_Classical.finger", "CT_Balls_Classical.ballDes", "CT_Score_Classical.", "CT_Hitter_Classical.temporaryAddScore" },
+				"GUI_Classical.retry_sign", "GUI_Score_Classical.cpuSign", "GUI_Result_Classical.allCoin", "GUI_Result_Classical.allCoinEasy",
+				"GUI_Result_Classical.coinNum", "GUI_Result_Classical.coinNumClone", "GUI_Result_Classical.coinNumEasy",
+				"GUI_Result_Classical.coinNumCloneEasy", "GUI_Result_Classical.fansLevel", "GUI_Result_Classical.fansMaxCount",
+				"GUI_Result_Classical.fansMinCount", "GUI_Help.signArr", "GUI_Help.helpCamera");
+			Prefab("CT_Fielder_Classical.obj_fielder", "CT_Fielder_Classical.shadowPre", "CT_Hitter_Classical.obj_runner", "CT_Player.shadowPre",
+				"CT_Hitter_Classical.shadowPre", "BallHitGround.orgSpark", "BallHitCrash.orgeffect");
+			// Home plate is near the origin and the pitcher at z -15.5; the catcher's catch line lies
+			// past the latest swing point and before the strike line at z 4.4.
+			Vector3 catcher = new Vector3(0, 0, 2.5f);
+			At("CT_Fielder_Classical.obj_catcher", catcher);
+			At("CT_Fielder_Classical.startPosition", new Vector3(-0.25f, 0, 0.49f));
+			At("CT_Balls_Classical.startPosition", new Vector3(0.01f, 1.8f, -15));
+			At("CT_Balls_Classical.middlePosition", new Vector3(0, 0.9f, 0));
+			At("CT_Balls_Classical.ballQteTransform", new Vector3(0, 1.2f, -1));
+			Vector3[] catchOffsets = { new Vector3(-0.0135f, 0.7f, -0.5f), new Vector3(0, 0.13f, -0.35f), new Vector3(0.75f, 0.78f, -0.21f), new Vector3(-0.42f, 0.826f, -0.3f) };
+			for (int i = 0; i < 4; i++) At("CT_Balls_Classical.endPosition[" + i + "]", catcher + catchOffsets[i]);
+			GameObject ball = At("CT_Balls_Classical.ball", new Vector3(0, 10, -10));
+			ball.transform.parent = scripts[1].transform;
+			ball.AddComponent<Rigidbody>().useGravity = false;
+			ball.AddComponent<Collider>();
+			ball.AddComponent<TrailRenderer>();
+			foreach (string body in new[] { "CT_Fielder_Classical.obj_fielder", "CT_Hitter_Classical.obj_runner", "CT_Fielder_Classical.exclamatory" })
+				placeholders[body].AddComponent<Rigidbody>().useGravity = false;
+			placeholders["CT_Fielder_Classical.obj_fielder"].AddComponent<Collider>();
+			// The gesture points are touched as large as the art drew them; their widened hit areas
+			// rely on that. They are centred on these, in screen units.
+			Sized(40, 40, "GestureChecker.points");
+			At("GestureChecker.offence", new Vector3(0.6f, 0.45f, 0));
+			At("GestureChecker.deffence", new Vector3(0.5f, 0.45f, 0));
+			Inactive("CT_Fielder_Classical.t", "CT_Fielder_Classical.cube", "CT_Fielder_Classical.handDropPoint");
+		}
+
+		/// <summary>The playing surface from just past home plate to beyond the fence, the fence
+		/// (fair territory reaches 68 m down each line and 84.5 m in centre field), the home-run
+		/// zone behind it and a crash target up in the stands.</summary>
+		static void Stadium(Type ground, Type homeRun, Type crash, Type wall)
+		{
+			Box(ground, new Vector3(0, -5, -66), new Vector3(300, 10, 130), 0, false);
+			ground.GetField("hitResult").SetValue(scripts[scripts.Count - 1], BallHitResult.hit);
+			Vector3[] centres = { new Vector3(0, 35, -99.5f), new Vector3(64.85f, 35, -52.85f), new Vector3(-64.85f, 35, -52.85f) };
+			Vector3[] sizes = { new Vector3(30, 90, 30), new Vector3(120, 90, 30), new Vector3(120, 90, 30) };
+			float[] turns = { 0, -45, 45 };
+			for (int i = 0; i < 3; i++)
+			{
+				Box(homeRun, centres[i], sizes[i], turns[i], true);
+				homeRun.GetField("hitResult").SetValue(scripts[scripts.Count - 1], BallHitResult.HR);
+				if (wall != null) Box(wall, centres[i], sizes[i], turns[i], true);
+			}
+			Box(crash, new Vector3(0, 45, -125), new Vector3(10, 10, 10), 0, true);
+			crash.GetField("hitResult").SetValue(scripts[scripts.Count - 1], BallHitResult.crash);
+		}
+
+		static GameObject Box(Type script, Vector3 centre, Vector3 size, float turn, bool trigger)
+		{
+			GameObject o = new GameObject(script.Name);
+			scripts.Add((MonoBehaviour)o.AddComponent(script));
+			o.transform.position = centre;
+			o.transform.rotation = Quaternion.Euler(0, turn, 0);
+			o.transform.localScale = size;
+			o.AddComponent<Collider>().isTrigger = trigger;
+			return o;
+		}
+
+		static GameObject At(string name, Vector3 position)
+		{
+			GameObject o = placeholders[name];
+			o.transform.position = position;
+			return o;
 		}
 
 		static void Scripts(params Type[] types)
@@ -137,6 +247,12 @@ namespace Host
 			foreach (string e in except) texts.AddRange(Named(e));
 			foreach (KeyValuePair<string, GameObject> p in placeholders)
 				if (Array.Exists(prefixes, p.Key.StartsWith) && !texts.Contains(p.Value)) Gui(p.Value);
+		}
+
+		static void Sized(float width, float height, params string[] names)
+		{
+			foreach (string n in names)
+				foreach (GameObject o in Named(n)) o.guiTexture.pixelInset = new Rect(-width / 2, -height / 2, width, height);
 		}
 
 		static GUITexture Gui(GameObject o)

@@ -1,6 +1,6 @@
 // Stand-in for the engine's physics (UnityEngine), kept plain: rigidbodies move by velocity,
-// gravity, forces and spin; each collider is a box around its transform; an overlap sends
-// OnTriggerEnter/OnTriggerStay, or OnCollisionEnter and stops the body at the surface it hit.
+// gravity and forces; each collider is a box around its transform; a body reaching into one
+// sends OnTriggerEnter/OnTriggerStay, or OnCollisionEnter and rests on the surface it hit.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -22,6 +22,9 @@ namespace UnityEngine
 				Collider c = o.GetComponent<Collider>();
 				if (c != null && c.enabled) colliders.Add(c);
 			}
+			// Triggers come first, so that a body that crosses into one and onto a surface in the
+			// same step is reported by the trigger first.
+			colliders.Sort((a, c) => c.isTrigger.CompareTo(a.isTrigger));
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			foreach (Rigidbody b in bodies)
 			{
@@ -31,11 +34,14 @@ namespace UnityEngine
 				b.velocity = b.velocity + b.force * dt;
 				b.force = Vector3.zero;
 				b.transform.position = before + b.velocity * dt;
+				float spin = Mathf.Clamp(b.angularVelocity.magnitude, 0, b.maxAngularVelocity);
+				if (spin > 0) b.transform.rotation = Quaternion.AngleAxis(spin * dt * Mathf.Rad2Deg, b.angularVelocity) * b.transform.rotation;
 				Collider own = b.GetComponent<Collider>();
 				if (own == null) continue;
+				Vector3 half = own.Size() / 2;
 				foreach (Collider other in colliders)
 				{
-					if (other == own || !own.Bounds().Overlaps(other.Bounds())) continue;
+					if (other == own || !other.Holds(b.transform.position, half)) continue;
 					(Collider, Collider) key = (own, other);
 					now.Add(key);
 					bool fresh = !touching.Contains(key);
@@ -43,13 +49,14 @@ namespace UnityEngine
 					{
 						Engine.Send(other.gameObject, fresh ? "OnTriggerEnter" : "OnTriggerStay", own);
 						Engine.Send(own.gameObject, fresh ? "OnTriggerEnter" : "OnTriggerStay", other);
+						continue;
 					}
-					else if (fresh)
+					// The body rests on top of what it hit and loses its downward speed.
+					Vector3 p = b.transform.position;
+					b.transform.position = new Vector3(p.x, other.transform.position.y + other.Size().y / 2 + half.y, p.z);
+					if (b.velocity.y < 0) b.velocity = new Vector3(b.velocity.x, 0, b.velocity.z);
+					if (fresh)
 					{
-						// The body stops at the top of what it hit and loses its vertical speed.
-						Bounds ob = other.Bounds();
-						b.transform.position = new Vector3(b.transform.position.x, ob.max.y + own.Bounds().size.y / 2, b.transform.position.z);
-						b.velocity = new Vector3(b.velocity.x, 0, b.velocity.z);
 						Engine.Send(other.gameObject, "OnCollisionEnter", new Collision { collider = own });
 						Engine.Send(own.gameObject, "OnCollisionEnter", new Collision { collider = other });
 					}
@@ -57,17 +64,6 @@ namespace UnityEngine
 			}
 			touching.Clear();
 			touching.UnionWith(now);
-		}
-	}
-
-	public struct Bounds
-	{
-		public Vector3 center, size;
-		public Vector3 min { get { return center - size / 2; } }
-		public Vector3 max { get { return center + size / 2; } }
-		public bool Overlaps(Bounds o)
-		{
-			return min.x <= o.max.x && max.x >= o.min.x && min.y <= o.max.y && max.y >= o.min.y && min.z <= o.max.z && max.z >= o.min.z;
 		}
 	}
 
@@ -82,6 +78,8 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 f, ForceMode mode)
 		{
+			// An inactive body is out of the simulation.
+			if (!gameObject.active) return;
 			if (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange) velocity = velocity + f;
 			else force = force + f;
 		}
@@ -91,17 +89,26 @@ namespace UnityEngine
 		public void AddTorque(Vector3 torque) { angularVelocity = angularVelocity + torque * Engine.FRAME_TIME; }
 	}
 
-	/// <summary>A box around its transform: the transform's scale times size.</summary>
+	/// <summary>A box around its transform: the transform's scale times size, turned with it.</summary>
 	public class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
 		public Vector3 size = Vector3.one;
 
-		internal Bounds Bounds()
+		internal Vector3 Size()
 		{
 			Vector3 s = transform.localScale;
-			return new Bounds { center = transform.position, size = new Vector3(s.x * size.x, s.y * size.y, s.z * size.z) };
+			return new Vector3(s.x * size.x, s.y * size.y, s.z * size.z);
+		}
+
+		/// <summary>Whether a body of that half size centred at p reaches into the box.</summary>
+		internal bool Holds(Vector3 p, Vector3 half)
+		{
+			Quaternion r = transform.rotation;
+			Vector3 local = new Quaternion(-r.x, -r.y, -r.z, r.w) * (p - transform.position);
+			Vector3 s = Size() / 2;
+			return Mathf.Abs(local.x) <= s.x + half.x && Mathf.Abs(local.y) <= s.y + half.y && Mathf.Abs(local.z) <= s.z + half.z;
 		}
 	}
 
