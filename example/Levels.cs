@@ -160,6 +160,33 @@ namespace Host
 			At("GestureChecker.offence", new Vector3(0.6f, 0.45f, 0));
 			At("GestureChecker.deffence", new Vector3(0.5f, 0.45f, 0));
 			Inactive("CT_Fielder_Classical.t", "CT_Fielder_Classical.cube", "CT_Fielder_Classical.handDropPoint");
+			Panels();
+		}
+
+		/// <summary>The match's panels, hidden until the scripts show them.</summary>
+		static void Panels()
+		{
+			const string G = "GUI_Classical.", H = "GUI_Help.", R = "GUI_Result_Classical.", C = "GUI_Score_Classical.", B = "CT_Balls_Classical.";
+			Parent(G + "pauseButtons", G + "BT_pauses", G + "AREA_pauses");
+			Parent(G + "retryButtons", G + "BT_retry", G + "AREA_retry", G + "retry_sign");
+			Parent(H + "helpCamera", H + "helpBackGround");
+			Parent(H + "help", H + "hitType_tab", H + "pitchType_tab", H + "tipsType_tab", H + "redSign", H + "signArr", H + "helpList",
+				H + "helpCamera", H + "back", H + "helpFacher", H + "teamTitle", H + "buttonList");
+			viewports[placeholders[H + "helpCamera"]] = new Vector2(0.1375f, 1.25f);
+			Parent(R + "allBackground", R + "above", R + "Result", R + "bollon", R + "coinNum", R + "coinNumClone", R + "baseMoney", R + "bouns",
+				R + "winMoney", R + "addMoney", R + "allCoin", R + "star", R + "fansProgressBar", R + "fansProgressGay", R + "fansMinCount",
+				R + "fansMaxCount", R + "fansLevel", R + "youFansCount", R + "coin", R + "pauses", R + "PausesArea");
+			Parent(R + "allBackground_easy", R + "aboveEasy", R + "ResultEasy", R + "bollonEasy", R + "coinNumEasy", R + "coinNumCloneEasy",
+				R + "baseMoneyEasy", R + "bounsEasy", R + "winMoneyEasy", R + "addMoneyEasy", R + "allCoinEasy", R + "coinEasy", R + "pausesEasy", R + "PausesAreaEasy");
+			Parent(R + "rateAllBackground", R + "rateYes", R + "rateNO", R + "sign");
+			Parent(C + "everyInnerBackground", C + "everyInnerUp", C + "everyInnerRight", C + "score", C + "hr", C + "inner_obj", C + "BT_Go");
+			Parent(C + "cpuLoseAllBackGround", C + "cpuSign", C + "comfirm");
+			Parent(B + "ballDes", B + "ballDes_var", B + "ballDes_vel1", B + "ballDes_vel2", B + "ballDes_vel3", B + "ballDes_unit");
+			Inactive(G + "pauseButtons", G + "retryButtons", G + "menuButtons", G + "blackBackground", G + "loadingGround", H + "help",
+				R + "allBackground", R + "allBackground_easy", R + "allScoreBackground", R + "rateAllBackground", R + "loadingGround",
+				C + "everyInnerBackground", C + "cpuLoseAllBackGround", C + "gray", C + "obj_change", C + "changePlayerObj", C + "baseNum",
+				C + "baseSign", C + "scoreShowOldScore", C + "maohao", "CT_Score_Classical.extraHitChance", B + "ballDes", B + "finger",
+				B + "sign", B + "ballTyeSign", "CT_Game_Classical.gray", "CT_QTE_Classical.qteSignGui", "CT_QTE_Classical.gray");
 		}
 
 		/// <summary>The playing surface from just past home plate to beyond the fence, the fence
