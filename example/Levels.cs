@@ -48,6 +48,12 @@ namespace Host
 			case 2:
 				Match();
 				break;
+			case 3:
+				Tutorial();
+				break;
+			case 6:
+				Scripts(typeof(glasY));
+				break;
 			default:
 				Engine.Print("level " + level + " is not there");
 				break;
@@ -134,33 +140,60 @@ namespace Host
 				"GUI_Result_Classical.coinNum", "GUI_Result_Classical.coinNumClone", "GUI_Result_Classical.coinNumEasy",
 				"GUI_Result_Classical.coinNumCloneEasy", "GUI_Result_Classical.fansLevel", "GUI_Result_Classical.fansMaxCount",
 				"GUI_Result_Classical.fansMinCount", "GUI_Help.signArr", "GUI_Help.helpCamera");
+			Field("CT_Balls_Classical.");
+			Panels();
+		}
+
+		/// <summary>The first-run tutorial (level 3): the match's own parts, driven by
+		/// CT_Game_Tutorials in place of a CT_Game, whose Start runs after the hitter's.</summary>
+		static void Tutorial()
+		{
+			Scripts(typeof(CT_Balls_Classical), typeof(CT_Camera_Classical), typeof(CT_Fielder_Classical), typeof(CT_Hitter_Classical),
+				typeof(CT_Time_Classical), typeof(CT_Random_Classical), typeof(CT_Score_Classical), typeof(CT_Player), typeof(CT_Cloth),
+				typeof(CT_Audio), typeof(GUI_Score_Classical), typeof(GestureChecker), typeof(FingerPath), typeof(CT_Game_Tutorials));
+			Stadium(typeof(BallHitGround), null, null, typeof(ColliderWall));
+			Same("CT_Score_Classical.temporaryAddScore", "CT_Hitter_Classical.temporaryAddScore");
+			Fill();
+			Textured(new[] { "CT_Game_Tutorials.", "GestureChecker.points", "GestureChecker.pointCircles", "GUI_Score_Classical.",
+				"CT_Balls_Classical.sign", "CT_Balls_Classical.ballTyeSign", "CT_Balls_Classical.finger", "CT_Balls_Classical.ballDes" },
+				"CT_Game_Tutorials.state_sign", "CT_Game_Tutorials.sign", "GUI_Score_Classical.cpuSign");
+			Field("CT_Balls_Classical.");
+			Panels();
+			Parent("CT_Game_Tutorials.menuButton", "CT_Game_Tutorials.BT_menu", "CT_Game_Tutorials.sign");
+			Inactive("CT_Game_Tutorials.menuButton", "CT_Game_Tutorials.grayBackGround", "CT_Game_Tutorials.state2_finger",
+				"CT_Game_Tutorials.gray", "CT_Game_Tutorials.loadingBackground");
+		}
+
+		/// <summary>The ball and the places it is pitched from and to, the catcher, and the
+		/// fielders and runners; in the positions the code measures against.</summary>
+		static void Field(string balls)
+		{
 			Prefab("CT_Fielder_Classical.obj_fielder", "CT_Fielder_Classical.shadowPre", "CT_Hitter_Classical.obj_runner", "CT_Player.shadowPre",
-				"CT_Hitter_Classical.shadowPre", "BallHitGround.orgSpark", "BallHitCrash.orgeffect");
+				"CT_Hitter_Classical.shadowPre", "BallHitGround.orgSpark", "BallHitCrash.orgeffect", "BallHitCrash_Practise.orgeffect");
 			// Home plate is near the origin and the pitcher at z -15.5; the catcher's catch line lies
 			// past the latest swing point and before the strike line at z 4.4.
 			Vector3 catcher = new Vector3(0, 0, 2.5f);
 			At("CT_Fielder_Classical.obj_catcher", catcher);
 			At("CT_Fielder_Classical.startPosition", new Vector3(-0.25f, 0, 0.49f));
-			At("CT_Balls_Classical.startPosition", new Vector3(0.01f, 1.8f, -15));
-			At("CT_Balls_Classical.middlePosition", new Vector3(0, 0.9f, 0));
-			At("CT_Balls_Classical.ballQteTransform", new Vector3(0, 1.2f, -1));
+			At(balls + "startPosition", new Vector3(0.01f, 1.8f, -15));
+			At(balls + "middlePosition", new Vector3(0, 0.9f, 0));
+			At(balls + "ballQteTransform", new Vector3(0, 1.2f, -1));
 			Vector3[] catchOffsets = { new Vector3(-0.0135f, 0.7f, -0.5f), new Vector3(0, 0.13f, -0.35f), new Vector3(0.75f, 0.78f, -0.21f), new Vector3(-0.42f, 0.826f, -0.3f) };
-			for (int i = 0; i < 4; i++) At("CT_Balls_Classical.endPosition[" + i + "]", catcher + catchOffsets[i]);
-			GameObject ball = At("CT_Balls_Classical.ball", new Vector3(0, 10, -10));
-			ball.transform.parent = scripts[1].transform;
+			for (int i = 0; i < 4; i++) At(balls + "endPosition[" + i + "]", catcher + catchOffsets[i]);
+			GameObject ball = At(balls + "ball", new Vector3(0, 10, -10));
+			ball.transform.parent = scripts.Find(s => s.GetType().Name + "." == balls).transform;
 			ball.AddComponent<Rigidbody>().useGravity = false;
 			ball.AddComponent<Collider>();
 			ball.AddComponent<TrailRenderer>();
 			foreach (string body in new[] { "CT_Fielder_Classical.obj_fielder", "CT_Hitter_Classical.obj_runner", "CT_Fielder_Classical.exclamatory" })
-				placeholders[body].AddComponent<Rigidbody>().useGravity = false;
-			placeholders["CT_Fielder_Classical.obj_fielder"].AddComponent<Collider>();
+				if (placeholders.ContainsKey(body)) placeholders[body].AddComponent<Rigidbody>().useGravity = false;
+			if (placeholders.ContainsKey("CT_Fielder_Classical.obj_fielder")) placeholders["CT_Fielder_Classical.obj_fielder"].AddComponent<Collider>();
 			// The gesture points are touched as large as the art drew them; their widened hit areas
 			// rely on that. They are centred on these, in screen units.
 			Sized(40, 40, "GestureChecker.points");
 			At("GestureChecker.offence", new Vector3(0.6f, 0.45f, 0));
 			At("GestureChecker.deffence", new Vector3(0.5f, 0.45f, 0));
 			Inactive("CT_Fielder_Classical.t", "CT_Fielder_Classical.cube", "CT_Fielder_Classical.handDropPoint");
-			Panels();
 		}
 
 		/// <summary>The match's panels, hidden until the scripts show them.</summary>
@@ -172,7 +205,7 @@ namespace Host
 			Parent(H + "helpCamera", H + "helpBackGround");
 			Parent(H + "help", H + "hitType_tab", H + "pitchType_tab", H + "tipsType_tab", H + "redSign", H + "signArr", H + "helpList",
 				H + "helpCamera", H + "back", H + "helpFacher", H + "teamTitle", H + "buttonList");
-			viewports[placeholders[H + "helpCamera"]] = new Vector2(0.1375f, 1.25f);
+			if (placeholders.ContainsKey(H + "helpCamera")) viewports[placeholders[H + "helpCamera"]] = new Vector2(0.1375f, 1.25f);
 			Parent(R + "allBackground", R + "above", R + "Result", R + "bollon", R + "coinNum", R + "coinNumClone", R + "baseMoney", R + "bouns",
 				R + "winMoney", R + "addMoney", R + "allCoin", R + "star", R + "fansProgressBar", R + "fansProgressGay", R + "fansMinCount",
 				R + "fansMaxCount", R + "fansLevel", R + "youFansCount", R + "coin", R + "pauses", R + "PausesArea");
@@ -201,10 +234,14 @@ namespace Host
 			float[] turns = { 0, -45, 45 };
 			for (int i = 0; i < 3; i++)
 			{
-				Box(homeRun, centres[i], sizes[i], turns[i], true);
-				homeRun.GetField("hitResult").SetValue(scripts[scripts.Count - 1], BallHitResult.HR);
+				if (homeRun != null)
+				{
+					Box(homeRun, centres[i], sizes[i], turns[i], true);
+					homeRun.GetField("hitResult").SetValue(scripts[scripts.Count - 1], BallHitResult.HR);
+				}
 				if (wall != null) Box(wall, centres[i], sizes[i], turns[i], true);
 			}
+			if (crash == null) return;
 			Box(crash, new Vector3(0, 45, -125), new Vector3(10, 10, 10), 0, true);
 			crash.GetField("hitResult").SetValue(scripts[scripts.Count - 1], BallHitResult.crash);
 		}
@@ -250,8 +287,10 @@ namespace Host
 
 		static void Parent(string parent, params string[] children)
 		{
+			GameObject p;
+			if (!placeholders.TryGetValue(parent, out p)) return;
 			foreach (string c in children)
-				foreach (GameObject o in Named(c)) o.transform.parent = placeholders[parent].transform;
+				foreach (GameObject o in Named(c)) o.transform.parent = p.transform;
 		}
 
 		static void Inactive(params string[] names)
@@ -263,7 +302,8 @@ namespace Host
 		/// <summary>Objects that the scripts only copy: assets outside the scene.</summary>
 		static void Prefab(params string[] names)
 		{
-			foreach (string n in names) Engine.Prefab(placeholders[n]);
+			foreach (string n in names)
+				if (placeholders.ContainsKey(n)) Engine.Prefab(placeholders[n]);
 		}
 
 		/// <summary>The placeholders whose names start so, but for those named in except, are GUI
