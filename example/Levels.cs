@@ -51,6 +51,9 @@ namespace Host
 			case 3:
 				Tutorial();
 				break;
+			case 4:
+				Practice();
+				break;
 			case 6:
 				Scripts(typeof(glasY));
 				break;
@@ -164,6 +167,28 @@ namespace Host
 				"CT_Game_Tutorials.gray", "CT_Game_Tutorials.loadingBackground");
 		}
 
+		/// <summary>Batting practice (level 4): the pitcher, the batter and the ball, no fielders.</summary>
+		static void Practice()
+		{
+			Scripts(typeof(CT_Game_Practise), typeof(CT_Balls_Practise), typeof(CT_Camera_Practise), typeof(CT_Fielder_Practise),
+				typeof(CT_Hitter_Practise), typeof(CT_Score_Practise), typeof(GUI_Score_Practise), typeof(GUI_Controler_practise),
+				typeof(GestureChecker), typeof(CT_Random_Classical), typeof(CT_BallTypeCreate_Classical), typeof(CT_Player), typeof(CT_Cloth),
+				typeof(CT_Audio), typeof(FingerPath), typeof(fps));
+			Stadium(typeof(BallHitGround_Practise), typeof(BallHitTrigger_Practise), typeof(BallHitCrash_Practise), null);
+			Helper("GUI_Controler_practise.blackBackground", typeof(BlackBackgroundControler_Practise));
+			Same("CT_Balls_Practise.gray", "CT_Game_Practise.gray");
+			Fill();
+			Gui(scripts.Find(s => s is GUI_Score_Practise).gameObject);
+			Textured(new[] { "GUI_", "GestureChecker.points", "GestureChecker.pointCircles", "CT_Game_Practise.gray", "CT_Balls_Practise.sign",
+				"CT_Balls_Practise.ballTyeSign", "CT_Balls_Practise.finger", "CT_Balls_Practise.ballDes" }, "GUI_Controler_practise.retry_sign");
+			Field("CT_Balls_Practise.");
+			const string G = "GUI_Controler_practise.", B = "CT_Balls_Practise.";
+			Parent(G + "pauseButtons", G + "BT_pauses", G + "AREA_pauses");
+			Parent(B + "ballDes", B + "ballDes_var", B + "ballDes_vel1", B + "ballDes_vel2", B + "ballDes_vel3", B + "ballDes_unit");
+			Inactive(G + "pauseButtons", G + "retryButtons", G + "menuButtons", G + "blackBackground", G + "loadingGround",
+				B + "ballDes", B + "finger", B + "sign", B + "ballTyeSign", "CT_Game_Practise.gray");
+		}
+
 		/// <summary>The ball and the places it is pitched from and to, the catcher, and the
 		/// fielders and runners; in the positions the code measures against.</summary>
 		static void Field(string balls)
@@ -173,8 +198,15 @@ namespace Host
 			// Home plate is near the origin and the pitcher at z -15.5; the catcher's catch line lies
 			// past the latest swing point and before the strike line at z 4.4.
 			Vector3 catcher = new Vector3(0, 0, 2.5f);
-			At("CT_Fielder_Classical.obj_catcher", catcher);
-			At("CT_Fielder_Classical.startPosition", new Vector3(-0.25f, 0, 0.49f));
+			if (placeholders.ContainsKey("CT_Fielder_Classical.obj_fielder"))
+			{
+				At("CT_Fielder_Classical.obj_catcher", catcher);
+				At("CT_Fielder_Classical.startPosition", new Vector3(-0.25f, 0, 0.49f));
+				At("CT_Fielder_Classical.obj_fielder", Vector3.zero).AddComponent<Collider>();
+				foreach (string body in new[] { "CT_Fielder_Classical.obj_fielder", "CT_Hitter_Classical.obj_runner", "CT_Fielder_Classical.exclamatory" })
+					placeholders[body].AddComponent<Rigidbody>().useGravity = false;
+				Inactive("CT_Fielder_Classical.t", "CT_Fielder_Classical.cube", "CT_Fielder_Classical.handDropPoint");
+			}
 			At(balls + "startPosition", new Vector3(0.01f, 1.8f, -15));
 			At(balls + "middlePosition", new Vector3(0, 0.9f, 0));
 			At(balls + "ballQteTransform", new Vector3(0, 1.2f, -1));
@@ -185,15 +217,11 @@ namespace Host
 			ball.AddComponent<Rigidbody>().useGravity = false;
 			ball.AddComponent<Collider>();
 			ball.AddComponent<TrailRenderer>();
-			foreach (string body in new[] { "CT_Fielder_Classical.obj_fielder", "CT_Hitter_Classical.obj_runner", "CT_Fielder_Classical.exclamatory" })
-				if (placeholders.ContainsKey(body)) placeholders[body].AddComponent<Rigidbody>().useGravity = false;
-			if (placeholders.ContainsKey("CT_Fielder_Classical.obj_fielder")) placeholders["CT_Fielder_Classical.obj_fielder"].AddComponent<Collider>();
 			// The gesture points are touched as large as the art drew them; their widened hit areas
 			// rely on that. They are centred on these, in screen units.
 			Sized(40, 40, "GestureChecker.points");
 			At("GestureChecker.offence", new Vector3(0.6f, 0.45f, 0));
 			At("GestureChecker.deffence", new Vector3(0.5f, 0.45f, 0));
-			Inactive("CT_Fielder_Classical.t", "CT_Fielder_Classical.cube", "CT_Fielder_Classical.handDropPoint");
 		}
 
 		/// <summary>The match's panels, hidden until the scripts show them.</summary>
