@@ -112,8 +112,6 @@ namespace UnityEngine
 			if (c is MonoBehaviour) Engine.Added((MonoBehaviour)c);
 			return c;
 		}
-
-		public void SendMessage(string method, object value) { Engine.Send(this, method, value); }
 	}
 
 	public class Component : Object
@@ -199,13 +197,8 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * new Vector3(1, 0, 0); } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Matrix4x4 localToWorldMatrix { get { return new Matrix4x4 { position = position, rotation = rotation, scale = localScale }; } }
-
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 point) { rotation = Quaternion.LookRotation(point - position, Vector3.up); }

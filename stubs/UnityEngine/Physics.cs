@@ -28,7 +28,6 @@ namespace UnityEngine
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			foreach (Rigidbody b in bodies)
 			{
-				if (b.isKinematic) continue;
 				Vector3 before = b.transform.position;
 				if (b.useGravity) b.velocity = b.velocity + gravity * dt;
 				b.velocity = b.velocity + b.force * dt;
@@ -72,7 +71,6 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public bool useGravity = true;
-		public bool isKinematic;
 		public float maxAngularVelocity = 7;
 		internal Vector3 force;
 
@@ -111,8 +109,6 @@ namespace UnityEngine
 			return Mathf.Abs(local.x) <= s.x + half.x && Mathf.Abs(local.y) <= s.y + half.y && Mathf.Abs(local.z) <= s.z + half.z;
 		}
 	}
-
-	public class BoxCollider : Collider { }
 
 	public class Collision
 	{

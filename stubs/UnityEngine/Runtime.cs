@@ -16,9 +16,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public static class Time
@@ -27,7 +25,6 @@ namespace UnityEngine
 		public static float deltaTime;
 		public static float timeScale = 1;
 		public static float realtimeSinceStartup;
-		public static int frameCount;
 	}
 
 	public static class Input
@@ -36,7 +33,6 @@ namespace UnityEngine
 		public static bool multiTouchEnabled = true;
 		internal static List<KeyCode> keysDown = new List<KeyCode>();
 		public static int touchCount { get { return touches.Length; } }
-		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 	}
 
@@ -97,7 +93,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			objects.Clear(); scripts.Clear(); invokes.Clear(); routines.Clear(); animations.Clear(); toDestroy.Clear(); later.Clear();
-			Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
+			Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0; Time.timeScale = 1;
 			Input.touches = new Touch[0]; Input.keysDown.Clear(); Input.multiTouchEnabled = true;
 			Application.loadedLevel = 0; pendingLevel = -1; quit = false;
 		}
@@ -254,7 +250,6 @@ namespace UnityEngine
 			Time.deltaTime = FRAME_TIME * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.realtimeSinceStartup += FRAME_TIME;
-			Time.frameCount++;
 			List<Action> due = later;
 			later = new List<Action>();
 			foreach (Action a in due) a();
