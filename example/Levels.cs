@@ -247,7 +247,8 @@ namespace Host
 				R + "allBackground", R + "allBackground_easy", R + "allScoreBackground", R + "rateAllBackground", R + "loadingGround",
 				C + "everyInnerBackground", C + "cpuLoseAllBackGround", C + "gray", C + "obj_change", C + "changePlayerObj", C + "baseNum",
 				C + "baseSign", C + "scoreShowOldScore", C + "maohao", "CT_Score_Classical.extraHitChance", B + "ballDes", B + "finger",
-				B + "sign", B + "ballTyeSign", "CT_Game_Classical.gray", "CT_QTE_Classical.qteSignGui", "CT_QTE_Classical.gray");
+				B + "sign", B + "ballTyeSign", "CT_Game_Classical.gray", "CT_QTE_Classical.qteSignGui", "CT_QTE_Classical.gray",
+				"CT_Hitter_Classical.temporaryAddScore", "CT_Game_Classical.t");
 		}
 
 		/// <summary>The playing surface from just past home plate to beyond the fence, the fence

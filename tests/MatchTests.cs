@@ -5,14 +5,6 @@ using Xunit;
 
 public class MatchTests : Play
 {
-	const string P = "GestureChecker.points";
-	// The gestures across the four points: 0 top, 1 left, 2 right, 3 bottom. The finger moves on
-	// the first point before it leaves, as a real one does.
-	const string STRAIGHT = "swipe " + P + "[3] " + P + "[3] " + P + "[0]";
-	const string LEFT = "swipe " + P + "[3] " + P + "[3] " + P + "[1] " + P + "[0]";
-	const string RIGHT = "swipe " + P + "[3] " + P + "[3] " + P + "[2] " + P + "[0]";
-	const string REVERSE = "swipe " + P + "[1] " + P + "[1] " + P + "[3] " + P + "[2]";
-
 	CT_Game_Classical Game { get { return Find("CT_Game_Classical").GetComponent<CT_Game_Classical>(); } }
 	CT_Balls_Classical Balls { get { return Find("CT_Balls_Classical").GetComponent<CT_Balls_Classical>(); } }
 	CT_Score_Classical Score { get { return Find("CT_Score_Classical").GetComponent<CT_Score_Classical>(); } }
@@ -39,23 +31,6 @@ public class MatchTests : Play
 		else Run("tap Starter.bannerButtons[0]");
 		Run("wait 0.1");
 		Assert.Equal(2, Application.loadedLevel);
-	}
-
-	void Until(Func<bool> done, float seconds)
-	{
-		for (float t = 0; t < seconds && !done(); t += 0.1f) Run("wait 0.1");
-		Assert.True(done());
-	}
-
-	static string Best(Ball ball)
-	{
-		switch (ball.GetType().Name)
-		{
-		case "Ball_Curve": return RIGHT;
-		case "Ball_Screw": return LEFT;
-		case "Ball_ChangeUp": return REVERSE;
-		default: return STRAIGHT;
-		}
 	}
 
 	bool Pitched { get { return Game.state == CT_Game.GameState.pitched && Game.gc._isInputing && Balls.ball.transform.position.z > -3.5f; } }

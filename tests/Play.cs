@@ -1,5 +1,5 @@
 // Starts the game through the host on a fresh engine, fresh game state and an empty save
-// folder, and keeps what the stand-ins print.
+// folder, keeps what the stand-ins print, and draws the gestures of a match.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +34,27 @@ public class Play : IDisposable
 	}
 
 	public static string Text(string name) { return Find(name).guiText.text; }
+
+	/// <summary>Runs frames until done holds, for at most that many seconds of game time.</summary>
+	public void Until(Func<bool> done, float seconds)
+	{
+		for (float t = 0; t < seconds && !done(); t += 0.1f) Run("wait 0.1");
+		Assert.True(done());
+	}
+
+	// The gestures across the four points: 0 top, 1 left, 2 right, 3 bottom. The finger moves on
+	// the first point before it leaves, as a real one does.
+	public const string P = "GestureChecker.points";
+	public const string STRAIGHT = "swipe " + P + "[3] " + P + "[3] " + P + "[0]";
+	public const string LEFT = "swipe " + P + "[3] " + P + "[3] " + P + "[1] " + P + "[0]";
+	public const string RIGHT = "swipe " + P + "[3] " + P + "[3] " + P + "[2] " + P + "[0]";
+	public const string REVERSE = "swipe " + P + "[1] " + P + "[1] " + P + "[3] " + P + "[2]";
+
+	/// <summary>The gesture that hits each pitch best.</summary>
+	public static string Best(Ball ball)
+	{
+		return ball is Ball_Curve ? RIGHT : ball is Ball_Screw ? LEFT : ball is Ball_ChangeUp ? REVERSE : STRAIGHT;
+	}
 
 	public void Dispose()
 	{

@@ -5,12 +5,6 @@ using Xunit;
 
 public class PracticeTests : Play
 {
-	const string P = "GestureChecker.points";
-	const string STRAIGHT = "swipe " + P + "[3] " + P + "[3] " + P + "[0]";
-	const string LEFT = "swipe " + P + "[3] " + P + "[3] " + P + "[1] " + P + "[0]";
-	const string RIGHT = "swipe " + P + "[3] " + P + "[3] " + P + "[2] " + P + "[0]";
-	const string REVERSE = "swipe " + P + "[1] " + P + "[1] " + P + "[3] " + P + "[2]";
-
 	CT_Game_Practise Game { get { return Find("CT_Game_Practise").GetComponent<CT_Game_Practise>(); } }
 	CT_Balls_Practise Balls { get { return Find("CT_Balls_Practise").GetComponent<CT_Balls_Practise>(); } }
 	GUI_Controler_practise Gui { get { return Find("GUI_Controler_practise").GetComponent<GUI_Controler_practise>(); } }
@@ -27,17 +21,6 @@ public class PracticeTests : Play
 	}
 
 	bool Pitched { get { return Game.state == CT_Game.GameState.pitched && Game.gc._isInputing && Balls.ball.transform.position.z > -3.5f; } }
-
-	void Until(Func<bool> done, float seconds)
-	{
-		for (float t = 0; t < seconds && !done(); t += 0.1f) Run("wait 0.1");
-		Assert.True(done());
-	}
-
-	static string Best(Ball ball)
-	{
-		return ball is Ball_Curve ? RIGHT : ball is Ball_Screw ? LEFT : ball is Ball_ChangeUp ? REVERSE : STRAIGHT;
-	}
 
 	[Fact]
 	public void PitchesComeOneAfterAnotherAndHitsAreCounted()

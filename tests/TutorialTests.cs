@@ -5,9 +5,6 @@ using Xunit;
 
 public class TutorialTests : Play
 {
-	const string P = "GestureChecker.points";
-	const string STRAIGHT = "swipe " + P + "[3] " + P + "[3] " + P + "[0]";
-	const string RIGHT = "swipe " + P + "[3] " + P + "[3] " + P + "[2] " + P + "[0]";
 	const string TAP = "touch 400 20 began";
 
 	CT_Game_Tutorials Tutorial { get { return Find("CT_Game_Tutorials").GetComponent<CT_Game_Tutorials>(); } }
