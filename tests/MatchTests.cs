@@ -240,14 +240,23 @@ public class MatchTests : Play
 	}
 
 	[Fact]
-	public void TheMatchEndsWhenThePlayerTrailsAfterTheLastOut()
+	public void TheLastInningEndsOnTheThirdOutWhenBehindOrOnAWalkOff()
 	{
 		Match(false, 1);
-		Until(() => Score.outCount == 0 && Find("GUI_Score_Classical.strike_display[0]").active && Game.state == CT_Game.GameState.prepard, 15);
+		Until(() => Find("GUI_Score_Classical.strike_display[0]").active && Game.state == CT_Game.GameState.prepard, 15);
 		Score.currentInner = 2;
 		Game.gui_score.awaySumScore = 1;
 		Score.outCount = 2;
 		Score.Score(0, 0);
+		Run("wait 2");
+		Assert.Equal(GUI_Controler.GUI_State.result, Game.gui_class.state);
+
+		// The computer's run that takes the lead in the last inning ends the match at once.
+		Match(false, 1);
+		Until(() => Find("GUI_Score_Classical.strike_display[0]").active && Game.state == CT_Game.GameState.prepard, 15);
+		Score.currentInner = 2;
+		Game.gui_score.awaySumScore = 1;
+		Score.Score(4, 1);
 		Run("wait 2");
 		Assert.Equal(GUI_Controler.GUI_State.result, Game.gui_class.state);
 	}
@@ -261,6 +270,7 @@ public class MatchTests : Play
 		Score.Score(4, 0);
 		Run("wait 1");
 		Assert.True(GameData.cpuLose);
+		Assert.StartsWith("What a tremendous play", Text("GUI_Score_Classical.cpuSign"));
 		Assert.True(Find("GUI_Score_Classical.comfirm").active);
 		Run("tap GUI_Score_Classical.comfirm", "wait 1");
 		Assert.Equal(GUI_Controler.GUI_State.result, Game.gui_class.state);
