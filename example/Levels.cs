@@ -69,9 +69,7 @@ namespace Host
 		{
 			const string S = "StartScenes1Starter.";
 			Scripts(typeof(StartScenes1Starter), typeof(CT_Audio), typeof(UICoin));
-			// The help swipe areas come first, so that they lie on the screen through the help camera.
-			for (int i = 0; i < 15; i++) Placeholder(S + "helpBackGround[" + i + "]");
-			sizes[S + "helpBackGround"] = 15;
+			HelpAreas(S);
 			Same("UICoin.confirmButton", S + "shopConfirmButton");
 			Same("UICoin.waitHintObject", S + "shopAllConfirm");
 			Same("UICoin.coinText", S + "coinNum");
@@ -81,7 +79,6 @@ namespace Host
 				S + "allWin", S + "fansLevel", S + "minFans", S + "maxFans", S + "destribeObj", S + "signGui", S + "shopDestribe",
 				S + "coinNumUpgradeLevel", S + "cost_pre", S + "coinNum", S + "costSum", S + "signArr", S + "list", S + "helpCamera", S + "main");
 			viewports[placeholders[S + "list"]] = new Vector2(0.08f, 0.8f);
-			viewports[placeholders[S + "helpCamera"]] = new Vector2(0.1375f, 1.25f);
 			Parent(S + "fansAllBackground", S + "singleFansBackGround", S + "fansSign", S + "recTime", S + "recSocre", S + "recHrNum",
 				S + "allCoin", S + "allHr", S + "allWin", S + "fansLevel", S + "minFans", S + "maxFans", S + "progress", S + "gay", S + "youFansCount");
 			Parent(S + "ground1", S + "singleChooseBackround", S + "teamTitle", S + "bannerUpgradeButtons", S + "yellowPoints",
@@ -92,9 +89,7 @@ namespace Host
 			Parent(S + "shop", S + "buyChoose", S + "buyChoosePic", "UICoin.costNumText");
 			Parent("UICoin.confirmButtonBackGround", S + "shopConfirmButton");
 			Parent(S + "shopAllConfirm", "UICoin.waitHintDescribe", "UICoin.confirmButtonBackGround");
-			Parent(S + "helpCamera", S + "helpBackGround");
-			Parent(S + "help", S + "hitType_tab", S + "pitchType_tab", S + "tipsType_tab", S + "singleHelpBackGround", S + "redSign", S + "signArr",
-				S + "helpCamera", S + "helpFacher", S + "helpList");
+			HelpPages(S, S + "singleHelpBackGround");
 			placeholders[S + "costSum"].guiText.text = "0";
 			Inactive(S + "fansAllBackground", S + "ground1", S + "ground2", S + "all_confirm", S + "grayBackGround", S + "shop",
 				S + "shopAllConfirm", S + "help", S + "loadingGround", S + "obj_transform");
@@ -119,8 +114,7 @@ namespace Host
 			Same("CT_Score_Classical.temporaryAddScore", "CT_Hitter_Classical.temporaryAddScore");
 			Same("GUI_Result_Classical.hidePauseObj", "CT_Game_Classical.pauseButton");
 			Same("GUI_Result_Classical.helpObj", "CT_Game_Classical.helpButton");
-			for (int i = 0; i < 15; i++) Placeholder("GUI_Help.helpBackGround[" + i + "]");
-			sizes["GUI_Help.helpBackGround"] = 15;
+			HelpAreas("GUI_Help.");
 			for (int i = 0; i < 12; i++)
 			{
 				Helper("GUI_Help.helpList[" + i + "]", typeof(Help_setEnable));
@@ -224,16 +218,32 @@ namespace Host
 			At("GestureChecker.deffence", new Vector3(0.5f, 0.45f, 0));
 		}
 
+		/// <summary>The help pages' fifteen swipe areas (the code indexes up to 14), made first so
+		/// that they lie on the screen through the help camera.</summary>
+		static void HelpAreas(string script)
+		{
+			for (int i = 0; i < 15; i++) Placeholder(script + "helpBackGround[" + i + "]");
+			sizes[script + "helpBackGround"] = 15;
+		}
+
+		/// <summary>The help panel with its tabs, dots, texts and pages; its camera draws the swipe
+		/// areas over part of the screen.</summary>
+		static void HelpPages(string script, params string[] more)
+		{
+			Parent(script + "helpCamera", script + "helpBackGround");
+			Parent(script + "help", script + "hitType_tab", script + "pitchType_tab", script + "tipsType_tab", script + "redSign", script + "signArr",
+				script + "helpList", script + "helpCamera", script + "helpFacher");
+			Parent(script + "help", more);
+			viewports[placeholders[script + "helpCamera"]] = new Vector2(0.1375f, 1.25f);
+		}
+
 		/// <summary>The match's panels, hidden until the scripts show them.</summary>
 		static void Panels()
 		{
 			const string G = "GUI_Classical.", H = "GUI_Help.", R = "GUI_Result_Classical.", C = "GUI_Score_Classical.", B = "CT_Balls_Classical.";
 			Parent(G + "pauseButtons", G + "BT_pauses", G + "AREA_pauses");
 			Parent(G + "retryButtons", G + "BT_retry", G + "AREA_retry", G + "retry_sign");
-			Parent(H + "helpCamera", H + "helpBackGround");
-			Parent(H + "help", H + "hitType_tab", H + "pitchType_tab", H + "tipsType_tab", H + "redSign", H + "signArr", H + "helpList",
-				H + "helpCamera", H + "back", H + "helpFacher", H + "teamTitle", H + "buttonList");
-			if (placeholders.ContainsKey(H + "helpCamera")) viewports[placeholders[H + "helpCamera"]] = new Vector2(0.1375f, 1.25f);
+			if (placeholders.ContainsKey(H + "help")) HelpPages(H, H + "back", H + "teamTitle", H + "buttonList");
 			Parent(R + "allBackground", R + "above", R + "Result", R + "bollon", R + "coinNum", R + "coinNumClone", R + "baseMoney", R + "bouns",
 				R + "winMoney", R + "addMoney", R + "allCoin", R + "star", R + "fansProgressBar", R + "fansProgressGay", R + "fansMinCount",
 				R + "fansMaxCount", R + "fansLevel", R + "youFansCount", R + "coin", R + "pauses", R + "PausesArea");
