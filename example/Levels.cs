@@ -176,11 +176,9 @@ namespace Host
 			Textured(new[] { "GUI_", "GestureChecker.points", "GestureChecker.pointCircles", "CT_Game_Practise.gray", "CT_Balls_Practise.sign",
 				"CT_Balls_Practise.ballTyeSign", "CT_Balls_Practise.finger", "CT_Balls_Practise.ballDes" }, "GUI_Controler_practise.retry_sign");
 			Field("CT_Balls_Practise.");
-			const string G = "GUI_Controler_practise.", B = "CT_Balls_Practise.";
-			Parent(G + "pauseButtons", G + "BT_pauses", G + "AREA_pauses");
-			Parent(B + "ballDes", B + "ballDes_var", B + "ballDes_vel1", B + "ballDes_vel2", B + "ballDes_vel3", B + "ballDes_unit");
-			Inactive(G + "pauseButtons", G + "retryButtons", G + "menuButtons", G + "blackBackground", G + "loadingGround",
-				B + "ballDes", B + "finger", B + "sign", B + "ballTyeSign", "CT_Game_Practise.gray");
+			PausePanel("GUI_Controler_practise.");
+			BallSigns("CT_Balls_Practise.");
+			Inactive("CT_Game_Practise.gray");
 		}
 
 		/// <summary>The ball and the places it is pitched from and to, the catcher, and the
@@ -196,7 +194,7 @@ namespace Host
 			{
 				At("CT_Fielder_Classical.obj_catcher", catcher);
 				At("CT_Fielder_Classical.startPosition", new Vector3(-0.25f, 0, 0.49f));
-				At("CT_Fielder_Classical.obj_fielder", Vector3.zero).AddComponent<Collider>();
+				placeholders["CT_Fielder_Classical.obj_fielder"].AddComponent<Collider>();
 				foreach (string body in new[] { "CT_Fielder_Classical.obj_fielder", "CT_Hitter_Classical.obj_runner", "CT_Fielder_Classical.exclamatory" })
 					placeholders[body].AddComponent<Rigidbody>().useGravity = false;
 				Inactive("CT_Fielder_Classical.t", "CT_Fielder_Classical.cube", "CT_Fielder_Classical.handDropPoint");
@@ -240,9 +238,9 @@ namespace Host
 		/// <summary>The match's panels, hidden until the scripts show them.</summary>
 		static void Panels()
 		{
-			const string G = "GUI_Classical.", H = "GUI_Help.", R = "GUI_Result_Classical.", C = "GUI_Score_Classical.", B = "CT_Balls_Classical.";
-			Parent(G + "pauseButtons", G + "BT_pauses", G + "AREA_pauses");
-			Parent(G + "retryButtons", G + "BT_retry", G + "AREA_retry", G + "retry_sign");
+			const string H = "GUI_Help.", R = "GUI_Result_Classical.", C = "GUI_Score_Classical.";
+			PausePanel("GUI_Classical.");
+			BallSigns("CT_Balls_Classical.");
 			if (placeholders.ContainsKey(H + "help")) HelpPages(H, H + "back", H + "teamTitle", H + "buttonList");
 			Parent(R + "allBackground", R + "above", R + "Result", R + "bollon", R + "coinNum", R + "coinNumClone", R + "baseMoney", R + "bouns",
 				R + "winMoney", R + "addMoney", R + "allCoin", R + "star", R + "fansProgressBar", R + "fansProgressGay", R + "fansMinCount",
@@ -252,13 +250,26 @@ namespace Host
 			Parent(R + "rateAllBackground", R + "rateYes", R + "rateNO", R + "sign");
 			Parent(C + "everyInnerBackground", C + "everyInnerUp", C + "everyInnerRight", C + "score", C + "hr", C + "inner_obj", C + "BT_Go");
 			Parent(C + "cpuLoseAllBackGround", C + "cpuSign", C + "comfirm");
-			Parent(B + "ballDes", B + "ballDes_var", B + "ballDes_vel1", B + "ballDes_vel2", B + "ballDes_vel3", B + "ballDes_unit");
-			Inactive(G + "pauseButtons", G + "retryButtons", G + "menuButtons", G + "blackBackground", G + "loadingGround", H + "help",
-				R + "allBackground", R + "allBackground_easy", R + "allScoreBackground", R + "rateAllBackground", R + "loadingGround",
+			Inactive(H + "help", R + "allBackground", R + "allBackground_easy", R + "allScoreBackground", R + "rateAllBackground", R + "loadingGround",
 				C + "everyInnerBackground", C + "cpuLoseAllBackGround", C + "gray", C + "obj_change", C + "changePlayerObj", C + "baseNum",
-				C + "baseSign", C + "scoreShowOldScore", C + "maohao", "CT_Score_Classical.extraHitChance", B + "ballDes", B + "finger",
-				B + "sign", B + "ballTyeSign", "CT_Game_Classical.gray", "CT_QTE_Classical.qteSignGui", "CT_QTE_Classical.gray",
+				C + "baseSign", C + "scoreShowOldScore", C + "maohao", "CT_Score_Classical.extraHitChance",
+				"CT_Game_Classical.gray", "CT_QTE_Classical.qteSignGui", "CT_QTE_Classical.gray",
 				"CT_Hitter_Classical.temporaryAddScore", "CT_Game_Classical.t");
+		}
+
+		/// <summary>The pause menu and the retry prompt, hidden until paused.</summary>
+		static void PausePanel(string gui)
+		{
+			Parent(gui + "pauseButtons", gui + "BT_pauses", gui + "AREA_pauses");
+			Parent(gui + "retryButtons", gui + "BT_retry", gui + "AREA_retry", gui + "retry_sign");
+			Inactive(gui + "pauseButtons", gui + "retryButtons", gui + "menuButtons", gui + "blackBackground", gui + "loadingGround");
+		}
+
+		/// <summary>The pitch's description and the first-showing hint, hidden until a pitch.</summary>
+		static void BallSigns(string balls)
+		{
+			Parent(balls + "ballDes", balls + "ballDes_var", balls + "ballDes_vel1", balls + "ballDes_vel2", balls + "ballDes_vel3", balls + "ballDes_unit");
+			Inactive(balls + "ballDes", balls + "finger", balls + "sign", balls + "ballTyeSign");
 		}
 
 		/// <summary>The playing surface from just past home plate to beyond the fence, the fence
