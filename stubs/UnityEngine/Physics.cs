@@ -8,7 +8,7 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		internal static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		internal static void Step(float dt)
 		{
@@ -28,11 +28,10 @@ namespace UnityEngine
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			foreach (Rigidbody b in bodies)
 			{
-				Vector3 before = b.transform.position;
 				if (b.useGravity) b.velocity = b.velocity + gravity * dt;
 				b.velocity = b.velocity + b.force * dt;
 				b.force = Vector3.zero;
-				b.transform.position = before + b.velocity * dt;
+				b.transform.position = b.transform.position + b.velocity * dt;
 				float spin = Mathf.Clamp(b.angularVelocity.magnitude, 0, b.maxAngularVelocity);
 				if (spin > 0) b.transform.rotation = Quaternion.AngleAxis(spin * dt * Mathf.Rad2Deg, b.angularVelocity) * b.transform.rotation;
 				Collider own = b.GetComponent<Collider>();

@@ -92,7 +92,8 @@ namespace UnityEngine
 		/// <summary>A fresh engine: no objects, time 0, no input.</summary>
 		public static void Reset()
 		{
-			objects.Clear(); scripts.Clear(); invokes.Clear(); routines.Clear(); animations.Clear(); toDestroy.Clear(); later.Clear();
+			ClearScene();
+			later.Clear();
 			Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0; Time.timeScale = 1;
 			Input.touches = new Touch[0]; Input.keysDown.Clear(); Input.multiTouchEnabled = true;
 			Application.loadedLevel = 0; pendingLevel = -1; quit = false;
@@ -102,13 +103,19 @@ namespace UnityEngine
 		public static void LoadLevel(int level)
 		{
 			foreach (GameObject o in objects) { o.destroyed = true; foreach (Component c in o.components) c.destroyed = true; }
-			objects.Clear(); scripts.Clear(); invokes.Clear(); routines.Clear(); animations.Clear(); toDestroy.Clear();
+			ClearScene();
 			Application.loadedLevel = level;
 			loading = true;
 			try { LevelBuilder(level); }
 			finally { loading = false; }
 			foreach (MonoBehaviour mb in scripts.ToArray()) if (mb.gameObject.active) Wake(mb);
 			Print("level " + level);
+		}
+
+		static void ClearScene()
+		{
+			objects.Clear(); scripts.Clear(); invokes.Clear(); routines.Clear(); animations.Clear(); toDestroy.Clear();
+			Physics.touching.Clear();
 		}
 
 		/// <summary>For levels: makes an object an asset outside the scene, which scripts copy.</summary>
