@@ -131,6 +131,7 @@ public class TutorialTests : Play
 	[Fact]
 	public void TheLowMemoryModelGoesThroughTheLoadingScene()
 	{
+		GameData.setFirstTimePlay(false);
 		Restart(true);
 		FirstRun(0);
 		Run("tap CT_Game_Tutorials.skipBack", "tap CT_Game_Tutorials.BT_menu[0]", "wait 0.1");
@@ -138,6 +139,11 @@ public class TutorialTests : Play
 		Run("wait 1.1");
 		Assert.Equal(2, Application.loadedLevel);
 		Run("wait 1", "tap CT_Game_Classical.pauseButton", "tap GUI_Classical.AREA_pauses[2]", "wait 0.1");
+		Assert.Equal(6, Application.loadedLevel);
+		Run("wait 1.1", "wait 7", "tap Starter.bannerButtons[1]", "wait 0.5", "tap StartScenes1Starter.signButtons[0]", "wait 0.1");
+		Assert.Equal(6, Application.loadedLevel);
+		Run("wait 1.1", "wait 7", "tap Starter.bannerButtons[2]", "wait 0.5", "tap GUI_Controler_practise.BT_pause",
+			"tap GUI_Controler_practise.AREA_pauses[2]", "wait 0.1");
 		Assert.Equal(6, Application.loadedLevel);
 		Run("wait 1.1");
 		Assert.Equal(0, Application.loadedLevel);
