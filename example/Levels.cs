@@ -137,6 +137,7 @@ namespace Host
 				"GUI_Result_Classical.coinNum", "GUI_Result_Classical.coinNumClone", "GUI_Result_Classical.coinNumEasy",
 				"GUI_Result_Classical.coinNumCloneEasy", "GUI_Result_Classical.fansLevel", "GUI_Result_Classical.fansMaxCount",
 				"GUI_Result_Classical.fansMinCount", "GUI_Help.signArr", "GUI_Help.helpCamera");
+			Gui(scripts.Find(s => s is GUI_Score_Classical).gameObject);
 			Field("CT_Balls_Classical.");
 			Panels();
 		}
@@ -154,6 +155,7 @@ namespace Host
 			Textured(new[] { "CT_Game_Tutorials.", "GestureChecker.points", "GestureChecker.pointCircles", "GUI_Score_Classical.",
 				"CT_Balls_Classical.sign", "CT_Balls_Classical.ballTyeSign", "CT_Balls_Classical.finger", "CT_Balls_Classical.ballDes" },
 				"CT_Game_Tutorials.state_sign", "CT_Game_Tutorials.sign", "GUI_Score_Classical.cpuSign");
+			Gui(scripts.Find(s => s is GUI_Score_Classical).gameObject);
 			Field("CT_Balls_Classical.");
 			Panels();
 			Parent("CT_Game_Tutorials.menuButton", "CT_Game_Tutorials.BT_menu", "CT_Game_Tutorials.sign");
@@ -316,7 +318,7 @@ namespace Host
 
 		static void Scripts(params Type[] types)
 		{
-			foreach (Type t in types) scripts.Add((MonoBehaviour)new GameObject(t.Name).AddComponent(t));
+			foreach (Type t in types) scripts.Add((MonoBehaviour)Cell(new GameObject(t.Name)).AddComponent(t));
 		}
 
 		/// <summary>A script that the scene carried on one of the placeholders.</summary>
@@ -385,13 +387,19 @@ namespace Host
 			if (aliases.TryGetValue(name, out target)) name = target;
 			GameObject o;
 			if (placeholders.TryGetValue(name, out o)) return o;
-			o = new GameObject(name);
+			o = Cell(new GameObject(name));
+			placeholders[name] = o;
+			return o;
+		}
+
+		/// <summary>Places an object in the next free cell of the screen.</summary>
+		static GameObject Cell(GameObject o)
+		{
 			int columns = (int)(480 / CELL_W);
 			int x = cell % columns, y = cell / columns;
 			cell++;
 			o.transform.position = new Vector3((x + 0.5f) * CELL_W / 480, 1 - (y + 0.5f) * CELL_H / 320, 0);
 			o.transform.localScale = Vector3.zero;
-			placeholders[name] = o;
 			return o;
 		}
 
