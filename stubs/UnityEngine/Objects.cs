@@ -14,16 +14,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Engine.QueueDestroy(obj); }
 
-		public static Object Instantiate(Object original) { return Engine.Clone(original); }
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Engine.Clone(original);
-			Transform t = copy is GameObject ? ((GameObject)copy).transform : ((Component)copy).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
-		}
+		public static Object Instantiate(Object original) { return Engine.Clone((GameObject)original); }
 
 		// As in the engine, a destroyed object compares equal to null.
 		public static bool operator ==(Object a, Object b)
@@ -195,7 +186,6 @@ namespace UnityEngine
 			set { localRot = parentT == null ? value : Inverse(parentT.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Matrix4x4 localToWorldMatrix { get { return new Matrix4x4 { position = position, rotation = rotation, scale = localScale }; } }

@@ -212,10 +212,8 @@ namespace UnityEngine
 		internal static void QueueDestroy(Object obj) { if (obj != null) toDestroy.Add(obj); }
 
 		/// <summary>Copies an object with its components, field values and children.</summary>
-		internal static Object Clone(Object original)
+		internal static GameObject Clone(GameObject src)
 		{
-			if (original is Component) return Clone(((Component)original).gameObject) is GameObject g ? g.GetComponent(original.GetType()) : null;
-			GameObject src = (GameObject)original;
 			bool was = loading;
 			loading = true;
 			GameObject copy = new GameObject(src.name + "(Clone)");
@@ -238,7 +236,7 @@ namespace UnityEngine
 				}
 				foreach (Transform child in src.transform.children.ToArray())
 				{
-					GameObject cc = (GameObject)Clone(child.gameObject);
+					GameObject cc = Clone(child.gameObject);
 					cc.name = child.gameObject.name;
 					cc.transform.parent = t;
 				}
