@@ -218,12 +218,11 @@ namespace Host
 			At("GestureChecker.deffence", new Vector3(0.5f, 0.45f, 0));
 		}
 
-		/// <summary>The help pages' fifteen swipe areas (the code indexes up to 14), made first so
-		/// that they lie on the screen through the help camera.</summary>
+		/// <summary>The help pages' twelve swipe areas, made first so that they lie on the screen
+		/// through the help camera.</summary>
 		static void HelpAreas(string script)
 		{
-			for (int i = 0; i < 15; i++) Placeholder(script + "helpBackGround[" + i + "]");
-			sizes[script + "helpBackGround"] = 15;
+			for (int i = 0; i < 12; i++) Placeholder(script + "helpBackGround[" + i + "]");
 		}
 
 		/// <summary>The help panel with its tabs, dots, texts and pages; its camera draws the swipe

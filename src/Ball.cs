@@ -1003,19 +1003,19 @@ public class Ball_Hard : Ball
         switch (hitInfo.gestureType)
         {
             case GestureType.SlowLine:
-                hitCondition = -1;
+                hitCondition = 0;
                 break;
             case GestureType.Fastline:
-                hitCondition = -1;
+                hitCondition = 0;
                 break;
             case GestureType.left_curve:
-                hitCondition = 1;
+                hitCondition = -1;
                 break;
             case GestureType.right_curve:
                 hitCondition = 1;
                 break;
             case GestureType.reverse:
-                hitCondition = 0;
+                hitCondition = 1;
                 break;
             default:
                 hitCondition = 1;

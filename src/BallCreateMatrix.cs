@@ -64,9 +64,8 @@ public class BallCreateMatrix {
 			}
 			tmp+=balls[i];
 		}
-		// Reached when r falls in the last weight, or all weights are zero; this is BALL_COUNT,
-		// not BALL_COUNT-1.
-		return BALL_COUNT;
+		// Reached when r falls in the last weight, or all weights are zero.
+		return BALL_COUNT - 1;
 	}
 	
 	//在第index位置上，增加一个球

@@ -52,6 +52,7 @@ public class BallHitCrash : MonoBehaviour {
 															collision.transform.position.z-5.0f);
 	  collision.rigidbody.velocity=Vector3.zero;
 	 ct_camera.hideCamera();
+	 ct_fielder.pauseFielder();
 	  ct_game.score(4);
 	 Invoke("score",0.4f);
 		}

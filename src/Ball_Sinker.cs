@@ -19,8 +19,8 @@ public class Ball_Sinker : Ball {
 		startVelocity.y = Random.Range(0.4f, 0.8f);
 		startVelocity.z = flyDistance / flyTime;
 		
-		/// a = 横向移动瞬间速度v／　｜横向移动距离x／(下降时间平方td2)
-		flyAccelerate.x = (float)(endPoint.position.x - startPoint.position.x ) / (downFlyTime * downFlyTime);
+		/// a = 2 * 横向移动距离x／(下降时间平方td2)
+		flyAccelerate.x = (float)(endPoint.position.x - startPoint.position.x ) * 2 / (downFlyTime * downFlyTime);
 		// Vertical acceleration that lands the ball on endPoint's height once the constant upward
 		// speed over the whole flight is taken out, using x = a*t*t/2 over the falling part only.
 		flyAccelerate.y = (endPoint.position.y - startPoint.position.y - (startVelocity.y)*upFlyTime - (startVelocity.y)*downFlyTime) * 2 / (downFlyTime * downFlyTime);
@@ -33,15 +33,15 @@ public class Ball_Sinker : Ball {
 	}
 	
 	public override HitResult hit(HitInfo hitInfo, int index) {
-		// -1 for straight swings, 1 for curves and unknown gestures, 0 for reverse; passed to
-		// checkIsHitted as the swing kind.
+		// -1 for the left curve that hits it best, 0 for straight swings, 1 for the others and
+		// unknown gestures; passed to checkIsHitted as the swing kind.
 		int hitType = 0;
 		switch (hitInfo.gestureType){
-			case GestureType.SlowLine: hitType = -1; break;
-			case GestureType.Fastline: hitType = -1; break;
-			case GestureType.left_curve: hitType = 1; break;
+			case GestureType.SlowLine: hitType = 0; break;
+			case GestureType.Fastline: hitType = 0; break;
+			case GestureType.left_curve: hitType = -1; break;
 			case GestureType.right_curve: hitType = 1; break;
-			case GestureType.reverse: hitType = 0; break;
+			case GestureType.reverse: hitType = 1; break;
 			default: hitType = 1; break;
 		}
 		

@@ -258,7 +258,7 @@ public Camera mainCamera;
 
     /// <summary>
     /// Several names share a source, so stopping one also stops anything else playing there; for
-    /// example, INTERVAL stops the cheers source.
+    /// example, EXCHANGE stops the cheers source.
     /// </summary>
     public void stopSound(STATE_AUDIO_NAME soundType)
     {
@@ -285,7 +285,7 @@ public Camera mainCamera;
 			    OBJ_GUI.audio.Stop();
 			break;
 		case STATE_AUDIO_NAME.INTERVAL:
-			    OBJ_cheers.audio.Stop();
+			    OBJ_Interval.audio.Stop();
 			break;
 		case STATE_AUDIO_NAME.QTE:
 			    OBJ_background.audio.Stop();
@@ -323,18 +323,16 @@ public Camera mainCamera;
     /// </summary>
     public void pauseSilence()
     {
-        // The flag is read from OBJ_background, but the source that gets paused for it is
-        // OBJ_back_background.
         backgroundPlaying = OBJ_background.audio.isPlaying;
         environmentPlaying = OBJ_environment.audio.isPlaying;
         hitPlaying = OBJ_hit.audio.isPlaying;
         cheersPlaying = OBJ_cheers.audio.isPlaying;
         guiPlaying = OBJ_GUI.audio.isPlaying;
         if (backgroundPlaying) {
-            OBJ_back_background.audio.Pause();
+            OBJ_background.audio.Pause();
         }
         if (environmentPlaying) {
-            OBJ_back_background.audio.Pause();
+            OBJ_environment.audio.Pause();
         }
         if (hitPlaying) {
              OBJ_hit.audio.Pause();
@@ -356,7 +354,7 @@ public Camera mainCamera;
             OBJ_background.audio.Play();
         }
         if (environmentPlaying) {
-            OBJ_back_background.audio.Play();
+            OBJ_environment.audio.Play();
         }
         if (hitPlaying) {
             OBJ_hit.audio.Play();

@@ -58,9 +58,8 @@ public class CT_Camera_Practise : CT_Camera
             case CT_Camera.CameraState.lookAtBall:
                 if (curBall != null)
                 {
+                    mCamera.transform.LookAt(curBall.transform);
 				}
-                // Runs even when curBall is null, unlike the other ball cases.
-                mCamera.transform.LookAt(curBall.transform);
                 break;
 
             case CT_Camera.CameraState.changePlayer:

@@ -40,7 +40,8 @@ public abstract class CT_Game : MonoBehaviour {
 	public GameState state;
 	public GameState resumeState;
 	/// <summary>
-	/// A second pause is ignored so resumeState keeps the state from before the first pause.
+	/// A second pause is ignored so resumeState keeps the state from before the first pause; a
+	/// pause over a finger pause keeps the state from before the finger pause.
 	/// </summary>
 	public virtual void pause() {
 		if(state ==GameState.paused) {
@@ -48,7 +49,9 @@ public abstract class CT_Game : MonoBehaviour {
 		}
 		// The static time_scale mirrors Time.timeScale for other scripts.
 		Time.timeScale = time_scale = PAUSE_TIME_SCALE_VALUE; 
-		resumeState = state;
+		if(state != GameState.fingerPaused) {
+			resumeState = state;
+		}
 		state = GameState.paused;
 	}
 	/// <summary>

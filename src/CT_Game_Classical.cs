@@ -22,7 +22,7 @@ public class CT_Game_Classical : CT_Game {
 	public int offenceIndex;					//offenceIndex：0是玩家，1是电脑
 	public int defenceIndex;					//defenceIndex：0是玩家，1是电脑
 	
-	private int innerCount;						//局数
+	private int innerCount = 3;					//局数
 	private int baseCount;						//跑垒数
 	private float hitBallDis;					//判断是否接到球
 	private string ballStr;						//当前球的类型
@@ -80,8 +80,7 @@ public class CT_Game_Classical : CT_Game {
 		ct_score.init(innerCount);
 		ct_result.init();
 		ct_camera.init(offenceIndex);
-		// From here the match is scored over 3 innings; setInnerCount can change this.
-		innerCount = 3;
+		// The match is scored over 3 innings unless setInnerCount chose another count first.
 		ct_score.init(innerCount);
 		ct_ballType.init();
 		// The opening side change doubles as the intro, so exchangeJump is then set to START to

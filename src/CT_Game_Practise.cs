@@ -17,7 +17,7 @@ public class CT_Game_Practise : CT_Game
 	public int offenceIndex;
 	public int defenceIndex;
 	
-	private int innerCount;
+	private int innerCount = 3;
 	private float hitBallDis;
 	private string ballStr;
 
@@ -43,8 +43,7 @@ public class CT_Game_Practise : CT_Game
 		ct_balls.init();
 		ct_camera.init(offenceIndex);
 	
-		// Three innings are fed to the score view.
-		innerCount=3;
+		// Three innings, unless setInnerCount chose another count first, are fed to the score view.
 		ct_score.init(innerCount);
 		
 		ct_ballType.init();	

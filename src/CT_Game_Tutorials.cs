@@ -186,8 +186,7 @@ public class CT_Game_Tutorials : MonoBehaviour {
     private void Update()
     {
 		// While paused, only the two menu buttons and the Escape key are handled, and the tutorial
-		// state machine does not advance. The skip button check below still runs every frame in
-		// both modes.
+		// state machine does not advance. The skip button check below runs only while not paused.
 		if(m_state == stateEnum.pause)
 		{
 			//按返回鍵關閉對話
@@ -413,7 +412,7 @@ public class CT_Game_Tutorials : MonoBehaviour {
 			}
 		}
 
-        if (Input.touchCount > 0)
+        if (Input.touchCount > 0 && m_state == stateEnum.display)
         {
             Touch touch = Input.touches[0];
             buttonBehaviour(touch, skipBack, ref skipFlag, new PressMethod(pressSkip), new NormalMethod(unpressSkip), new ClickMethod(clickPause));

@@ -286,6 +286,11 @@ public class CT_Hitter_Classical : MonoBehaviour {
                         Invoke("addExtra", 1.0f);
                         Invoke("score", 1.8f);
                     }
+                    // As in startRun, the first-time tutorial hands the turn on instead of scoring.
+                    else if (GameData.isFirstTime && GameData.courseStart)
+                    {
+                        ct_game_practice.changePlayer();
+                    }
                     else
                     {
                         score();

@@ -10,7 +10,7 @@ public class CT_Hitter_Practise : MonoBehaviour
     public void hit()
     {
         obj_hitter.animation.Stop();
-        obj_hitter.animation.wrapMode=WrapMode.Clamp;
+        obj_hitter.animation.wrapMode=WrapMode.ClampForever;
         obj_hitter.animation.Play("hit_middle");
     }
 }

@@ -400,6 +400,7 @@ public class CT_Score_Classical :CT_Score
                     hitterPosition[4]++;
                 }//end if
             }//end if
+            homeScore[currentInner]+=hitterPosition[4];
         }//end else
         #endregion
         if(hitterPosition[4]!=0)

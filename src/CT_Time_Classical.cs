@@ -30,12 +30,12 @@ public class CT_Time_Classical :MonoBehaviour
     {
         float dtime=Time.time-startTime;
         // Any stop before 5.5 seconds gives a single, 5.5 to 9 seconds gives a double, and
-        // anything later gives a triple. Exactly 2.5 seconds falls into the last branch.
+        // anything later gives a triple.
         if(dtime<2.5f)
         {
             baseCount=1;
         }//end if
-        else if(dtime>2.5f&&dtime<=5.5f)
+        else if(dtime>=2.5f&&dtime<=5.5f)
         {
             baseCount=1;
         }//end elseif

@@ -76,13 +76,13 @@ public class GUI_Controler : MonoBehaviour {
 	/// it call clickPause, so an already open menu is never opened twice.
 	/// </summary>
 	public void OnApplicationPause(bool flag){
-		if(state == GUI_State.display){
+		if(flag && state == GUI_State.display){
 				clickPause();
 		}
 	}
 	
 	public void OnApplicationFocus(bool flag){
-		if(state == GUI_State.display){
+		if(!flag && state == GUI_State.display){
 			clickPause();
 		}	
 	}
@@ -257,6 +257,7 @@ public class GUI_Controler : MonoBehaviour {
 	/// </summary>
 	public bool helpClick(){
 		ct_game.pause();
+		oldGCInput = gc._isInputing;
 		oldGameState = ct_game.exchangeJump;
 		ct_game.exchangeJump = ct_game.NOT_ALLOW_JUMP;
 		showBackgroundGray();
@@ -398,8 +399,8 @@ public class GUI_Controler : MonoBehaviour {
 		// exchangeJump is restored.
 		Invoke("resumeGameState", 0.2f);
 		
-		// Input is restored only if it was active when the pause happened. oldGCInput is set in
-		// clickPause, not in helpClick.
+		// Input is restored only if it was active when the pause or help happened. oldGCInput is
+		// set in clickPause and in helpClick.
 		if(oldGCInput){
 			gc._isInputing = true;
 		}

@@ -57,11 +57,11 @@ public class GUI_Controler_Practise : MonoBehaviour
 	}
 
     /// <summary>
-    /// On Android a focus change during play opens the pause menu; other states are left alone.
+    /// On Android losing focus during play opens the pause menu; other states are left alone.
     /// </summary>
     public void OnApplicationFocus(bool flag)
     {
-        if(Application.platform == RuntimePlatform.Android && state == GUI_State.display)
+        if(Application.platform == RuntimePlatform.Android && !flag && state == GUI_State.display)
         {
             clickPause();
         }

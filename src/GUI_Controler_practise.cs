@@ -132,15 +132,15 @@ public class GUI_Controler_practise : MonoBehaviour
 
     public void OnApplicationPause(bool flag)
     {
-        // Any pause or focus event while in display pauses the game whatever the flag says. In
-        // every other state this does nothing, so repeated events never stack pauses.
-        if (state == GUI_State_practise.display)
+        // Going to the background or losing focus while in display pauses the game. In every other
+        // state this does nothing, so repeated events never stack pauses.
+        if (flag && state == GUI_State_practise.display)
             clickPause();
     }
 
     public void OnApplicationFocus(bool flag)
     {
-        if (state == GUI_State_practise.display)
+        if (!flag && state == GUI_State_practise.display)
             clickPause();
     }
 

@@ -105,8 +105,8 @@ public class GUI_Help : MonoBehaviour
 		pitchType_tab.guiTexture.texture = TT_pitchTypes_off;
 		tipsType_tab.guiTexture.texture = TT_Tips_off;
 		help.SetActiveRecursively(true);
-		// A very large speed makes every page animation finish at once, so pages snap to their end
-		// pose instead of playing during setup.
+		// Help is shown under the pause time scale of 0.000001, so this speed plays the page
+		// animations at about real speed.
 		for(int i = 0;i<12;i++)
 		{
 			foreach(AnimationState curentState in helpList[i].animation)
@@ -345,7 +345,7 @@ public class GUI_Help : MonoBehaviour
 			helpList[i].SetActiveRecursively(false);
 			helpList[i].animation.Stop();
 			helpList[i + 5].SetActiveRecursively(false);
-			helpList[i].animation.Stop();
+			helpList[i + 5].animation.Stop();
 		}
 		for(int i = 10;i<12;i++)
 		{
@@ -578,9 +578,8 @@ public class GUI_Help : MonoBehaviour
 		// area was hit.
 		int index = 1;
 		bool flag = false;
-		// Always scans five backgrounds from addHelp, so helpBackGround must hold at least addHelp
-		// + 5 entries.
-		for(int i = 0;i < 5;i++)
+		// Scans the helpLen backgrounds of the shown tab, from addHelp.
+		for(int i = 0;i < helpLen;i++)
 		{
 			if(inHelpArea(touch,helpBackGround[i + addHelp]) == true)
 			{

@@ -373,6 +373,10 @@ public class GUI_Result_Classical : MonoBehaviour
 		// Step is based on the undoubled sum, so reaching the doubled target takes about twice
 		// BASE_ADD frames.
 		this.coin_add = (int)((float)this.coinSum / this.BASE_ADD);
+		if (this.coin_add <= 0)
+		{
+			this.coin_add = 1;
+		}
 		this.coinSum = 2 * this.coinSum;
 		this.ct_audio.playSound(STATE_AUDIO_NAME.COIN_INCREASE);
 	}

@@ -413,8 +413,8 @@ public class GUI_Score_Classical : MonoBehaviour
 			int y = this.oldAwayScore - x * ((int) 10f);
 			scoreShowOldScore [2].active = true;
 			scoreShowOldScore [3].active = true;
-			scoreShowOldScore [3].guiTexture.texture = everyInnerScore [x];
-			scoreShowOldScore [2].guiTexture.texture = everyInnerScore [y];
+			scoreShowOldScore [3].guiTexture.texture = everyInnerScore [y];
+			scoreShowOldScore [2].guiTexture.texture = everyInnerScore [x];
 		}
 		else
 		{
@@ -423,8 +423,8 @@ public class GUI_Score_Classical : MonoBehaviour
 			int y = ttmp - x * ((int) 10f);
 			scoreShowOldScore [2].active = true;
 			scoreShowOldScore [3].active = true;
-			scoreShowOldScore [3].guiTexture.texture = everyInnerScore [x];
-			scoreShowOldScore [2].guiTexture.texture = everyInnerScore [y];
+			scoreShowOldScore [3].guiTexture.texture = everyInnerScore [y];
+			scoreShowOldScore [2].guiTexture.texture = everyInnerScore [x];
 		}
 		
 		
@@ -525,8 +525,8 @@ public class GUI_Score_Classical : MonoBehaviour
 			int y = this.newAwaySocre - x * ((int)10f);
 			this.scoreShowOldScore [2].active = true;
 			this.scoreShowOldScore [3].active = true;
-			this.scoreShowOldScore [3].guiTexture.texture = this.everyInnerScore [x];
-			this.scoreShowOldScore [2].guiTexture.texture = this.everyInnerScore [y];
+			this.scoreShowOldScore [3].guiTexture.texture = this.everyInnerScore [y];
+			this.scoreShowOldScore [2].guiTexture.texture = this.everyInnerScore [x];
 			this.scoreShowOldScore [2].animation.Stop ();
 			this.scoreShowOldScore [2].animation.Play ("scoreAppear");
 			this.scoreShowOldScore [2].animation.wrapMode = WrapMode.Once;
@@ -544,8 +544,8 @@ public class GUI_Score_Classical : MonoBehaviour
 			
 			this.scoreShowOldScore [2].active = true;
 			this.scoreShowOldScore [3].active = true;
-			this.scoreShowOldScore [3].guiTexture.texture = this.everyInnerScore [x];
-			this.scoreShowOldScore [2].guiTexture.texture = this.everyInnerScore [y];
+			this.scoreShowOldScore [3].guiTexture.texture = this.everyInnerScore [y];
+			this.scoreShowOldScore [2].guiTexture.texture = this.everyInnerScore [x];
 			this.scoreShowOldScore [2].animation.Stop ();
 			this.scoreShowOldScore [2].animation.Play ("scoreAppear");
 			this.scoreShowOldScore [2].animation.wrapMode = WrapMode.Once;

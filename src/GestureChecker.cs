@@ -314,9 +314,9 @@ public class GestureChecker : MonoBehaviour {
 						)
 						{
 							// Stamps endTime before testing the last position, so a gesture that
-							// ends on lift-off still gets a duration.
+							// ends on lift-off still gets a duration; one already recognised is kept.
 							endInput();
-							if(push(isInputOnPoints(touch.position)))
+							if(!isEnd && push(isInputOnPoints(touch.position)))
 							{
 								finishGesture();
 							}

@@ -201,13 +201,14 @@ public class GestureChecker_practise : MonoBehaviour
 
                             else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                             {
-                                // endInput runs before the last push, so a gesture can still be
-                                // completed by the point under the lifting finger.
-                                this.endInput();
-                                if (this.push(isInputOnPoints(touch.position)))
+                                // The last push runs before endInput, so a gesture can still be
+                                // completed by the point under the lifting finger; one already
+                                // recognised is kept.
+                                if (!isEnd && this.push(isInputOnPoints(touch.position)))
                                 {
                                     this.finishGesture();
                                 }
+                                this.endInput();
                             }
                         }
                         else

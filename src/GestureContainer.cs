@@ -47,10 +47,9 @@ public class GestureContainer
     public virtual bool empty() { return tail == 0; }
     public virtual bool full() { return tail >= MAX_QUEEN_COUNT; }
     /// <summary>
-    /// Stops at the last slot instead of wrapping, so tail can reach at most MAX_QUEEN_COUNT - 1
-    /// through next().
+    /// Does not wrap, so tail reaches MAX_QUEEN_COUNT when the queue is full and push grows it.
     /// </summary>
-    public virtual int next(int cur) { return cur + 1 >= MAX_QUEEN_COUNT ? cur : cur + 1; }
+    public virtual int next(int cur) { return cur + 1; }
     public int posInQueen(int pos)
     {
         if (MAX_QUEEN_COUNT > 1)
@@ -77,22 +76,21 @@ public class GestureContainer
     /// <returns></returns>
     public bool push(int pos, float time)
     {
-        // On a full queue, capacity doubles (8 -> 16) and the stored positions are copied over.
-        // length is only counted when there was room.
+        // On a full queue, capacity doubles (8 -> 16) and the stored positions and times are
+        // copied over.
         if (full())
         {
             MAX_QUEEN_COUNT *= 2;
             int[] newPositions = new int[MAX_QUEEN_COUNT];
+            float[] newTimes = new float[MAX_QUEEN_COUNT];
 
             for (int i = 0; i < tail; i++)
             {
                 newPositions[i] = positions[i];
+                newTimes[i] = times[i];
             }
             positions = newPositions;
-        }
-        else
-        {
-            length++;
+            times = newTimes;
         }
         // if the point in the container has been collected, we don't collect it.
         if (!isContainSameValue)
@@ -110,6 +108,8 @@ public class GestureContainer
         positions[tail] = pos;
         times[tail] = time;
         tail = next(tail);
+        // length counts only the points stored.
+        length++;
         return true;
     }
 }

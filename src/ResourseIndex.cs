@@ -69,7 +69,7 @@ public class ResourseIndex {
 	
 	public static void setBatIndex(int newBatIndex){
 		indexBat = newBatIndex;
-		batTextureName = preFoldName + indexBat + "/" + preBatTextureName;
+		batTextureName = preFoldName + indexBat + "/" + preBatTextureName+indexBat;
 	}
 
 }

@@ -1185,7 +1185,7 @@ public class StartScenes1Starter : MonoBehaviour
 			helpList[i].SetActiveRecursively(false);
 			helpList[i].animation.Stop();
 			helpList[i+5].SetActiveRecursively(false);
-			helpList[i].animation.Stop();
+			helpList[i+5].animation.Stop();
 		}
 		
 		for(int i = 10; i < 12; i++)
@@ -2397,9 +2397,8 @@ public class StartScenes1Starter : MonoBehaviour
 	{
 		int i = 1;
 		bool flag = false;
-		// Only five help backgrounds are tested from addHelp. In the tips tab that reaches indices
-		// 10 to 14, so helpBackGround needs room for those.
-		for(int t = 0; t < 5; t++)
+		// Only the helpLen backgrounds of the shown tab are tested, from addHelp.
+		for(int t = 0; t < helpLen; t++)
 		{
 			if(inHelpArea(touch, helpBackGround[t + addHelp]))
 			{

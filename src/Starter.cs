@@ -348,7 +348,7 @@ public class Starter : MonoBehaviour
 		if (!GameData.firstTimePlay)
 		{
 			ct_audio.playSound(STATE_AUDIO_NAME.GUI_BUTTON_PRESSED);
-			bannerButtons[0].animation.Play("button_banner_pressed");
+			bannerButtons[1].animation.Play("button_banner_pressed");
 			// isFirstTime false means the first-run path: it is set to true and scene 3 is loaded
 			// before the game itself.
 			if (GameData.isFirstTime)
@@ -391,13 +391,13 @@ public class Starter : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Quick play is bannerButtons[0], although this animates bannerButtons[1].
+	/// Quick play is bannerButtons[0].
 	/// </summary>
 	void quickPlayClick()
 	{
 		GameData.helpIndex = 1;
 		ct_audio.playSound(STATE_AUDIO_NAME.GUI_BUTTON_PRESSED);
-		bannerButtons[1].animation.Play("button_banner_pressed");
+		bannerButtons[0].animation.Play("button_banner_pressed");
 		if (GameData.currentActivity != null && !GameData.isAddFree)
 		{
 			GameData.currentActivity.Call("internalHideFeatureView");

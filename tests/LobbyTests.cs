@@ -245,6 +245,8 @@ public class LobbyTests : Play
 		Assert.False(Find(S + "helpList[0]").active);
 		Run("tap " + S + "tipsType_tab", "wait 0.1");
 		Assert.Equal(2, Lobby.helpLen);
+		Run("tap " + S + "hitType_tab", "wait 0.1");
+		Assert.Equal(0, Lobby.addHelp);
 		Run("key escape", "wait 0.1");
 		Assert.Equal(0, Application.loadedLevel);
 	}

@@ -161,6 +161,8 @@ public class MatchTests : Play
 		Assert.Equal(CT_Game.GameState.paused, Game.state);
 		Run("tap GUI_Classical.AREA_pauses[0]");
 		Assert.Equal(1, Time.timeScale);
+		Run("focus on");
+		Assert.Equal(GUI_Controler.GUI_State.display, Game.gui_class.state);
 		Run("key escape");
 		Assert.Equal(GUI_Controler.GUI_State.paused, Game.gui_class.state);
 		Run("key escape", "focus off");
@@ -196,6 +198,9 @@ public class MatchTests : Play
 		Assert.Equal(1, help.currentHelpIndex);
 		Run("swipe GUI_Help.helpBackGround[1] GUI_Help.helpBackGround[0]", "wait 0.5");
 		Assert.Equal(2, help.currentHelpIndex);
+		// On the tips tab a touch off its two pages, here on another tab, is handled.
+		Run("tap GUI_Help.tipsType_tab", "tap GUI_Help.pitchType_tab");
+		Assert.Equal(5, help.addHelp);
 		Run("tap GUI_Help.back");
 		Assert.Equal(GUI_Controler.GUI_State.display, Game.gui_class.state);
 		Assert.Equal(1, Time.timeScale);
@@ -334,5 +339,18 @@ public class MatchTests : Play
 		Score.Score(4, 0);
 		Assert.Equal(4, Score.homeScore[0]);
 		Assert.Equal(1, Score.youAllHr);
+		// The bonus at-bat's runs count too.
+		GameData.hitExtra = 1;
+		Score.Score(4, 0);
+		Assert.Equal(5, Score.homeScore[0]);
+		// The away pair of the summary shows tens before units, as it comes in and when shown again.
+		const string C = "GUI_Score_Classical.";
+		for (int i = 0; i < 12; i++) Game.gui_score.appearScore(1);
+		for (int i = 0; i < 2; i++)
+		{
+			Assert.Equal(C + "everyInnerScore[1]", Find(C + "scoreShowOldScore[2]").guiTexture.texture.name);
+			Assert.Equal(C + "everyInnerScore[2]", Find(C + "scoreShowOldScore[3]").guiTexture.texture.name);
+			Game.gui_score.showScoreAni();
+		}
 	}
 }

@@ -69,6 +69,8 @@ public class PracticeTests : Play
 		Assert.True(Time.timeScale < 0.001f);
 		Run("tap GUI_Controler_practise.AREA_pauses[0]");
 		Assert.Equal(1, Time.timeScale);
+		Run("focus on");
+		Assert.Equal(1, Time.timeScale);
 		Run("key escape");
 		Assert.True(Time.timeScale < 0.001f);
 		Run("key escape", "focus off");

@@ -122,6 +122,11 @@ public class TutorialTests : Play
 		Assert.False(Find("CT_Game_Tutorials.menuButton").active);
 		Run("tap CT_Game_Tutorials.skipBack", "key escape");
 		Assert.Equal(1, Time.timeScale);
+		// A second tap on the pause button while paused leaves the gesture step open after resuming.
+		Run(TAP);
+		Until(3, 8);
+		Run("tap CT_Game_Tutorials.skipBack", "tap CT_Game_Tutorials.skipBack", "tap CT_Game_Tutorials.BT_menu[1]");
+		Assert.True(Tutorial.gc._isInputing);
 		Run("tap CT_Game_Tutorials.skipBack", "tap CT_Game_Tutorials.BT_menu[0]", "wait 0.1");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(1, GameData.DIFF);
